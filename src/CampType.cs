@@ -19,6 +19,9 @@ public class CampType
     public const int B = 1;
     [EditorEnum("阵营三")]
     public const int C = 2;
+    public const int CAMP_TYPE_SHU = A;
+    public const int CAMP_TYPE_WEI = B;
+    public const int CAMP_TYPE_WU = C;
     /// <summary>
     /// Upper bound, exclusive, for player camps. Every loop or check over player camps stops before
     /// this value.
