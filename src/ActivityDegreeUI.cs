@@ -250,6 +250,8 @@ public class ActivityDegreeUI : MonoBehaviour
                 item.setDegree(value);
                 item.setTimes(times, timesMax);
                 item.isFinish = (times >= timesMax) ? true : false;
+                item.id = op.id;
+                item.gotoOption = op.gotoOption;
 
             }
             else

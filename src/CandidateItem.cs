@@ -40,6 +40,7 @@ public class CandidateItem : MonoBehaviour
 
     private void Init()
     {
+        _selected = false;
         border.gameObject.SetActive(false);
         bgIcon.gameObject.SetActive(false);
 

@@ -23,3 +23,53 @@ public class ChatChannelType
     public const int SYSTEM = 5;
     public const int PROMPT = 6;
 }
+
+/// <summary>
+/// The chat: the channels' messages as the server sends them, the system messages the client adds,
+/// and the channel that spoke last.
+/// </summary>
+public class Chat
+{
+    public const int MSG_CHANNEL_PRIVATE = ChatChannelType.PRIVATE;
+    public const int MSG_CHANNEL_TEAM = ChatChannelType.TEAM;
+    public const int MSG_CHANNEL_GROUP = ChatChannelType.GROUP;
+    public const int MSG_CHANNEL_FACTION = ChatChannelType.CAMP;
+
+    public static readonly Chat Instance = new Chat();
+
+    /// <summary>
+    /// A message came on the channel.
+    /// </summary>
+    public static event System.Action<int> OnNewChatMessgage;
+
+    /// <summary>
+    /// The channel of the last message not yet read; -1 for none.
+    /// </summary>
+    public int LastMessageChannel = -1;
+
+    public readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+
+    public static void AddChatSystemMsg(string text)
+    {
+        Instance.Messages.Add(text);
+    }
+
+    public void ClearLastMessageChannel()
+    {
+        LastMessageChannel = -1;
+    }
+
+    public static void RegisterHandlers()
+    {
+        GameMessageDefine_SC.MessageHandlers.Register("Chat", m =>
+        {
+            int channel = (int)m["channel"];
+            Instance.Messages.Add((string)m["from"] + ": " + (string)m["text"]);
+            Instance.LastMessageChannel = channel;
+            if (OnNewChatMessgage != null)
+            {
+                OnNewChatMessgage(channel);
+            }
+        });
+    }
+}

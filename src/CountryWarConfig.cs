@@ -1,6 +1,7 @@
 /// <summary>
-/// The GameConfig section country_war; the client reads none of its fields.
+/// The GameConfig section country_war: the war shop's goods.
 /// </summary>
 public class CountryWarConfig
 {
+    public CountryWarStoreConfig[] store { get; set; }
 }

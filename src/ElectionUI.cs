@@ -169,7 +169,7 @@ public class ElectionUI : MonoBehaviour {
 
         void OnEventCountryCount(int type, int count)
         {
-            if (type == ActivityEnterNumType.DAILY_OFFICE_AWARD)
+            if (type == ActivityEnterNumType.VOTE)
             {
                 UpdateButton();
             }

@@ -46,7 +46,7 @@ public class FallDownList : MonoBehaviour {
     }
 
     /// <summary>
-    /// True once no collected tween is still running.
+    /// True once no entry's tween is still running.
     /// </summary>
     public bool IsFinish
     {
@@ -55,7 +55,8 @@ public class FallDownList : MonoBehaviour {
             bool ret = true;
             for (int i = 0; i < count; i++)
             {
-                if (tweenList[i].enabled) 
+                TweenPosition tween = tranList[i].GetComponent<TweenPosition>();
+                if (tween != null && tween.enabled) 
                 {
                     ret = false;
                     break;

@@ -525,6 +525,8 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
             , (int)PropertyDefine.TYPE.MONTH_CARD_SCORE);
         ActivityData.OnKingDefence -= SetKingRefence;
         ActivityData.OnKingRefenceWaveChange -= SetKingRefenceWave;
+        ActivityData.OnWorldBoss -= OnWorldBossBlood;
+        ActivityData.OnWorldBossRank -= OnOpenWorldBossRank;
         MainPlayer.MailHavenoReadMailEvent -= OnHaveUnReadMail;
         MainPlayer.AmountChangedEvent -= OnAmountChanged;
         MainPlayer.Instance.OnEventPlayerName -= OnNameChanged;
@@ -2972,7 +2974,10 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
 
     void OnVipExpireOKHandler(CommonMsgBoxUI.CommonMsg om)
     {
-        VipUI.ShowUI();
+        if (om.ct_ == CommonMsgBoxUI.ClickType.First)
+        {
+            VipUI.ShowUI();
+        }
     }
 
     void OnVipCardUse(string name)

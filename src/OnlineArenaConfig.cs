@@ -1,6 +1,10 @@
 /// <summary>
-/// The GameConfig section online_arena; the client reads none of its fields.
+/// The GameConfig section online_arena.
 /// </summary>
 public class OnlineArenaConfig
 {
+    /// <summary>
+    /// The seconds between two matchings.
+    /// </summary>
+    public int match_interval { get; set; }
 }

@@ -1,6 +1,7 @@
 /// <summary>
-/// The GameConfig section open_system; the client reads none of its fields.
+/// The GameConfig section open_system: the functions and when they open.
 /// </summary>
 public class OpenSystemConfig
 {
+    public FuncOpenConfig[] funcs { get; set; }
 }

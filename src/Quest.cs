@@ -157,3 +157,28 @@ public class MilitaryOrderUseType
     [EditorEnum("剧情副本")]
     public const int StoryDungeon = 0;
 }
+
+/// <summary>
+/// Texts of quests.
+/// </summary>
+public class Quest
+{
+    public static class QuestGroupToString
+    {
+        /// <summary>
+        /// The label of the quest's group (QuestGroup), as the data editor shows it.
+        /// </summary>
+        public static string Execute(QuestReference quest)
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(QuestGroup).GetFields())
+            {
+                if (field.IsLiteral && (int)field.GetValue(null) == quest.QuestGroup)
+                {
+                    EditorEnumAttribute label = (EditorEnumAttribute)System.Attribute.GetCustomAttribute(field, typeof(EditorEnumAttribute));
+                    return label == null ? string.Empty : label.Label;
+                }
+            }
+            return string.Empty;
+        }
+    }
+}

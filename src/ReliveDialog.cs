@@ -62,8 +62,7 @@ public class ReliveDialog : MonoBehaviour {
 		if(currentType == DeadType.DeadType_OneOption)
 		{
 			TilePrompt.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_DEFAULT_EXIT_BY_SECOND));
-			// The one-option text always shows the map cost, even in a riding dungeon.
-			Context.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), World.currentMap.ReliveCost);
+			Context.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), ReliveMoney.text);
 			
 			FirstButton.SetActive(true);
 			SecondButton.SetActive(false);

@@ -1,6 +1,11 @@
 /// <summary>
-/// The GameConfig section riding_alone; the client reads none of its fields.
+/// The GameConfig section riding_alone: the riding dungeons' revives, which cost more with each
+/// death.
 /// </summary>
 public class RidingAloneConfig
 {
+    /// <summary>
+    /// Entry n is the revive's cost after n deaths; the last entry holds for more deaths.
+    /// </summary>
+    public int[] relive_costs { get; set; }
 }

@@ -840,6 +840,7 @@ public class XYRoleMotionAnimator : MonoBehaviour
 			if (owner.isdead)
 			{
 				owner.aniState = new DeadAni(owner);
+				return;
 			}
 			if (!state)
 			{

@@ -20,7 +20,7 @@ namespace SDKTools
 
         public RequestGET()
         {
-
+            url_root = ServerSetting.Current.balance_url;
         }
 
         public void Send()
@@ -177,4 +177,47 @@ namespace SDKTools
         }
     }
 
+
+    /// <summary>
+    /// Signs and encodes the requests to the payment service: the signature is an HMAC-SHA1 of
+    /// "METHOD&amp;path&amp;parameters", each part URL-encoded, the parameters sorted by name.
+    /// </summary>
+    internal static class OpenAPI
+    {
+        public static string MakeSig(string method, string path, Dictionary<string, string> parameters, string key)
+        {
+            List<string> names = new List<string>(parameters.Keys);
+            names.Sort(StringComparer.Ordinal);
+            List<string> pairs = new List<string>();
+            foreach (string name in names)
+            {
+                pairs.Add(name + "=" + parameters[name]);
+            }
+            string source = method.ToUpperInvariant() + "&" + Uri.EscapeDataString(path) + "&" + Uri.EscapeDataString(string.Join("&", pairs.ToArray()));
+            using (System.Security.Cryptography.HMACSHA1 hmac = new System.Security.Cryptography.HMACSHA1(System.Text.Encoding.UTF8.GetBytes(key)))
+            {
+                return Convert.ToBase64String(hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(source)));
+            }
+        }
+
+        public static string MakeQueryString(Dictionary<string, string> parameters)
+        {
+            List<string> pairs = new List<string>();
+            foreach (KeyValuePair<string, string> pair in parameters)
+            {
+                pairs.Add(Uri.EscapeDataString(pair.Key) + "=" + Uri.EscapeDataString(pair.Value ?? string.Empty));
+            }
+            return string.Join("&", pairs.ToArray());
+        }
+
+        public static string MakeCookieString(Dictionary<string, string> parameters)
+        {
+            List<string> pairs = new List<string>();
+            foreach (KeyValuePair<string, string> pair in parameters)
+            {
+                pairs.Add(pair.Key + "=" + pair.Value);
+            }
+            return string.Join("; ", pairs.ToArray());
+        }
+    }
 }

@@ -3,6 +3,7 @@
 // any frame pushed to it (typed on standard input) to the client. A frame is a 4-byte big-endian
 // length and a UTF-8 JSON object whose "id" names the message. The script is a JSON object from
 // request id to the list of frames that answer it; the person or test running the server writes it.
+// A string "$name" in an answer stands for the request's field of that name.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -70,14 +71,32 @@ public class GameServer
                 lock (Received) Received.Add(frame);
                 Console.WriteLine("<= " + frame);
                 if (FrameReceived != null) FrameReceived(frame);
-                string id = (string)JsonMapper.ToObject(frame)["id"];
+                JsonData request = JsonMapper.ToObject(frame);
+                string id = (string)request["id"];
                 if (script.Keys.Contains(id))
-                    foreach (JsonData reply in script[id]) Write(stream, reply.ToJson());
+                    foreach (JsonData reply in script[id]) Write(stream, Fill(reply, request).ToJson());
             }
         }
         catch (IOException) { }
         catch (ObjectDisposedException) { }
         lock (clients) clients.Remove(stream);
+    }
+
+    static JsonData Fill(JsonData reply, JsonData request)
+    {
+        if (reply == null) return null;
+        if (reply.IsString)
+        {
+            string s = (string)reply;
+            return s.StartsWith("$") && request.Keys.Contains(s.Substring(1)) ? request[s.Substring(1)] : reply;
+        }
+        if (!reply.IsObject && !reply.IsArray) return reply;
+        JsonData copy = JsonMapper.ToObject(reply.ToJson());
+        if (reply.IsArray)
+            for (int i = 0; i < reply.Count; i++) copy[i] = Fill(reply[i], request);
+        else
+            foreach (string key in reply.Keys) copy[key] = Fill(reply[key], request);
+        return copy;
     }
 
     /// <summary>Sends a frame to every connected client.</summary>

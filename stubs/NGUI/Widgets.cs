@@ -49,7 +49,7 @@ public class UISprite : UIWidget
 {
     [SerializeField] string mSpriteName = string.Empty;
     [SerializeField] float mFillAmount = 1f;
-    public UIAtlas atlas;
+    public UIAtlas atlas { get; set; }
 
     public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
     public float fillAmount { get { return mFillAmount; } set { mFillAmount = Mathf.Clamp01(value); } }

@@ -73,10 +73,8 @@ namespace UnityEngine
         {
             foreach (Component c in components)
                 if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            if (isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Component)
-                && type != typeof(Behaviour) && type != typeof(MonoBehaviour) && type != typeof(Collider))
-                return Placeholders.AddCarried(this, type);
-            return null;
+            Type carried = isPlaceholder ? Placeholders.Concrete(type) : null;
+            return carried == null ? null : AddComponent(carried);
         }
 
         public Component GetComponent(string type)

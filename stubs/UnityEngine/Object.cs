@@ -71,6 +71,18 @@ namespace UnityEngine
             return null;
         }
 
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            var found = new List<T>();
+            foreach (GameObject go in Player.Objects())
+            {
+                if (!go.activeInHierarchy) continue;
+                foreach (Component c in go.components)
+                    if (!c.destroyed && c is T) found.Add((T)(object)c);
+            }
+            return found.ToArray();
+        }
+
         internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 
         public static implicit operator bool(Object o) { return !IsNull(o); }

@@ -18,6 +18,19 @@ namespace UnityEngine
         /// <summary>Fields whose callers need another count than the default, by "Class.field".</summary>
         public static readonly Dictionary<string, int> Counts = new Dictionary<string, int>();
 
+        /// <summary>
+        /// Values the prefab gave a made field's component, by "Class.field": a member name and its
+        /// value, or "Component.member" for a component that the prefab put beside it. A value "@"
+        /// is the owner's object; "@name" is the owner's field of that name.
+        /// </summary>
+        public static readonly Dictionary<string, Dictionary<string, object>> Presets = new Dictionary<string, Dictionary<string, object>>
+        {
+            { "TotalClientActivityIcon.GridSelf", new Dictionary<string, object> { { "maxPerLine", 4 }, { "cellHeight", 80f } } },
+            { "FeteSwordUI.FirstCheck_", new Dictionary<string, object> { { "eventReceiver", "@" }, { "functionName", "OnEasyActivate" } } },
+            { "RechargeView.rechargeCheckBox", new Dictionary<string, object> { { "radioButtonRoot", "@" }, { "UICheckboxControlledObject.target", "@RechagePannel" } } },
+            { "RechargeView.rewardCheckBox", new Dictionary<string, object> { { "radioButtonRoot", "@" }, { "UICheckboxControlledObject.target", "@RewardPannel" } } },
+        };
+
         const int MaxDepth = 8;
 
         internal static GameObject Build(Type behaviour, string name)
@@ -28,7 +41,15 @@ namespace UnityEngine
             return go;
         }
 
-        internal static Component AddCarried(GameObject go, Type type) { return go.AddComponent(type); }
+        /// <summary>The component a prefab would carry for a requested type; null for none.</summary>
+        internal static Type Concrete(Type type)
+        {
+            if (type == typeof(Collider)) return typeof(BoxCollider);
+            if (type == typeof(Renderer)) return typeof(MeshRenderer);
+            bool concrete = typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Component)
+                && type != typeof(Behaviour) && type != typeof(MonoBehaviour) && type != typeof(Transform);
+            return concrete ? type : null;
+        }
 
         internal static void Fill(Component c)
         {
@@ -47,10 +68,10 @@ namespace UnityEngine
                 }
                 else if (ft.IsArray && IsObjectField(ft.GetElementType()))
                 {
-                    if (current != null && ((Array)current).Length > 0) continue;
-                    int n = Count(f);
-                    Array array = Array.CreateInstance(ft.GetElementType(), n);
-                    for (int i = 0; i < n; i++) array.SetValue(Make(c, ft.GetElementType(), f.Name + i), i);
+                    // An array the class creates keeps its length; its empty entries are filled.
+                    Array array = current != null && ((Array)current).Length > 0 ? (Array)current : Array.CreateInstance(ft.GetElementType(), Count(f));
+                    for (int i = 0; i < array.Length; i++)
+                        if (Object.IsNull(array.GetValue(i) as Object)) array.SetValue(Make(c, ft.GetElementType(), f.Name + i), i);
                     f.SetValue(c, array);
                 }
                 else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsObjectField(ft.GetGenericArguments()[0]))
@@ -62,6 +83,42 @@ namespace UnityEngine
                     f.SetValue(c, list);
                 }
             }
+            ApplyPresets(c);
+        }
+
+        static void ApplyPresets(Component owner)
+        {
+            foreach (FieldInfo f in Cloner.SerializedFields(owner.GetType()))
+            {
+                Dictionary<string, object> preset;
+                Component target = f.GetValue(owner) as Component;
+                if (target == null || !Presets.TryGetValue(f.DeclaringType.Name + "." + f.Name, out preset)) continue;
+                foreach (var pair in preset)
+                {
+                    Component on = target;
+                    string member = pair.Key;
+                    int dot = member.IndexOf('.');
+                    if (dot > 0)
+                    {
+                        on = target.gameObject.GetComponent(Resources.FindBehaviour(member.Substring(0, dot))) ?? target.gameObject.AddComponent(Resources.FindBehaviour(member.Substring(0, dot)));
+                        member = member.Substring(dot + 1);
+                    }
+                    FieldInfo field = on.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                    PropertyInfo property = field == null ? on.GetType().GetProperty(member) : null;
+                    Type type = field != null ? field.FieldType : property.PropertyType;
+                    object value = Resolve(owner, pair.Value, type);
+                    if (field != null) field.SetValue(on, value); else property.SetValue(on, value);
+                }
+            }
+        }
+
+        static object Resolve(Component owner, object value, Type type)
+        {
+            string s = value as string;
+            if (s == null || !s.StartsWith("@")) return value;
+            object found = s.Length == 1 ? owner.gameObject : owner.GetType().GetField(s.Substring(1)).GetValue(owner);
+            GameObject go = found as GameObject ?? (found as Component).gameObject;
+            return type == typeof(GameObject) ? (object)go : type == typeof(Transform) ? go.transform : go.GetComponent(type);
         }
 
         static bool IsObjectField(Type t) { return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t); }
@@ -79,9 +136,8 @@ namespace UnityEngine
             for (Transform t = owner.transform; t != null; t = t.parent)
                 foreach (Component c in t.gameObject.components)
                     if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            if (type.IsAbstract || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)) return null;
-            Type concrete = type == typeof(Collider) ? typeof(BoxCollider) : type == typeof(Renderer) ? typeof(MeshRenderer) : type;
-            return Child(owner, name).AddComponent(concrete);
+            Type concrete = Concrete(type);
+            return concrete == null ? null : Child(owner, name).AddComponent(concrete);
         }
 
         static GameObject Child(Component owner, string name)

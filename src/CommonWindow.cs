@@ -1,0 +1,7 @@
+/// <summary>
+/// Window ids under their fourth name; the numbers are WindowControl.Win_ID's.
+/// </summary>
+public enum CommonWindow
+{
+    SelectCampUI = (int)WindowControl.Win_ID.SelectCampUI,
+}

@@ -1,0 +1,20 @@
+using GameMessageDefine_SC;
+
+/// <summary>
+/// The server's event messages to the player: the king's login message, and whether the fireworks
+/// of the king's landing play.
+/// </summary>
+public static class EventSubMessageProcessor
+{
+    public static string KingLoginEventMessage = string.Empty;
+    public static bool IsPlayKingLandedEffect;
+
+    public static void RegisterHandlers()
+    {
+        MessageHandlers.Register("KingLogin", m =>
+        {
+            KingLoginEventMessage = (string)m["message"];
+            IsPlayKingLandedEffect = (bool)m["effect"];
+        });
+    }
+}

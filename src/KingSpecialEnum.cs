@@ -1,0 +1,11 @@
+/// <summary>
+/// The king's powers.
+/// </summary>
+public enum KingSpecialEnum
+{
+    SendGift,
+    PublishTask,
+    KingApprid,
+    BorderAlert,
+    ForbidSpeak,
+}

@@ -1,0 +1,15 @@
+namespace MsgPacket
+{
+    public class TlPayBackMsg : Packet
+    {
+        public TlPayBackMsg()
+            : base("TlPayBackMsg")
+        {
+        }
+
+        public void SetIndex(int value)
+        {
+            data["index"] = value;
+        }
+    }
+}

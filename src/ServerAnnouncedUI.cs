@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// The server announcement window.
+/// </summary>
+public class ServerAnnouncedUI : MonoBehaviour
+{
+    public static GameObject OpenServerAnnounced()
+    {
+        return WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.ServerAnnouncedUI, true, true, true);
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Window ids under their third name; the numbers are WindowControl.Win_ID's.
+/// </summary>
+public enum UIInfo
+{
+    ServerOpenGiftUI = (int)WindowControl.Win_ID.ServerOpenGiftUI,
+    RoomEscapeUI = (int)WindowControl.Win_ID.RoomEscapeUI,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Window ids under their second name; the numbers are WindowControl.Win_ID's.
+/// </summary>
+public enum WindowID
+{
+    WindowID_Login_TL_Gift = (int)WindowControl.Win_ID.LoginTLGiftUI,
+    WindowID_LuckRedEnvelope = (int)WindowControl.Win_ID.LuckRedEnvelopeUI,
+}
