@@ -48,7 +48,7 @@ public partial class MainPlayer
     {
         using (Request request = new Request("RequestQuestTrace"))
         {
-            request.Set("id", questId).Set("index", index).Send();
+            request.Set("quest", questId).Set("index", index).Send();
         }
     }
 

@@ -79,6 +79,7 @@ public class GameServer
         }
         catch (IOException) { }
         catch (ObjectDisposedException) { }
+        catch (Exception e) { Console.WriteLine("error: " + e.Message); }
         lock (clients) clients.Remove(stream);
     }
 

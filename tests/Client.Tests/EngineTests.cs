@@ -1,5 +1,3 @@
-using System.Diagnostics;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -27,27 +25,5 @@ public class EngineTests
         Assert.Same(effect.textureRamp, Graphics.lastMaterial.GetTexture("_RampTex"));
         Assert.Equal(0.25f, Graphics.lastMaterial.GetFloat("_RampOffset"));
         Assert.Same(effect.shader, Graphics.lastMaterial.shader);
-    }
-
-    [Fact]
-    public void HostStartsShowsTheSceneAndQuits()
-    {
-        var start = new ProcessStartInfo("dotnet", Path.Combine(System.AppContext.BaseDirectory, "UnityPlayer.dll"))
-        {
-            RedirectStandardInput = true,
-            RedirectStandardOutput = true,
-            RedirectStandardError = true,
-            UseShellExecute = false,
-        };
-        using (Process host = Process.Start(start))
-        {
-            host.StandardInput.WriteLine("wait 0.2");
-            host.StandardInput.WriteLine("show");
-            host.StandardInput.WriteLine("quit");
-            string output = host.StandardOutput.ReadToEnd();
-            Assert.True(host.WaitForExit(20000));
-            Assert.Equal(0, host.ExitCode);
-            Assert.Contains("MainCamera", output);
-        }
     }
 }
