@@ -62,13 +62,8 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject go in Player.Objects())
-            {
-                if (!go.activeInHierarchy) continue;
-                T c = go.GetComponent(typeof(T)) as T;
-                if (c != null) return c;
-            }
-            return null;
+            T[] found = FindObjectsOfType<T>();
+            return found.Length > 0 ? found[0] : null;
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object

@@ -79,6 +79,13 @@ public static class Game
         lock (Server.Received) return Server.Received.Where(f => f.Contains("\"id\":\"" + id + "\"")).ToList();
     }
 
+    /// <summary>A field of a request, as text.</summary>
+    public static string Field(string json, string key)
+    {
+        LitJson.JsonData value = LitJson.JsonMapper.ToObject(json)[key];
+        return value.IsString ? (string)value : value.ToJson();
+    }
+
     public static T Open<T>(GameObject window) where T : Component
     {
         Assert.NotNull(window);
