@@ -139,15 +139,18 @@ public class CountryTests
         Assert.Equal(new Color(1f, 0f, 0.14509805f), own);
         Assert.NotEqual(own, rows.Single(r => r.nameLabel.text == "（关羽）").nameLabel.color);
 
+        Game.Seconds(11);
         list.gameObject.SetActive(false);
         list.gameObject.SetActive(true);
-        Game.Pump();
-        Assert.Single(Game.Sent("RequestOfficialList"));
-        Game.Seconds(11);
         list.gameObject.SetActive(false);
         list.gameObject.SetActive(true);
         Game.Pump();
         Assert.Equal(2, Game.Sent("RequestOfficialList").Count);
+        Game.Seconds(11);
+        list.gameObject.SetActive(false);
+        list.gameObject.SetActive(true);
+        Game.Pump();
+        Assert.Equal(3, Game.Sent("RequestOfficialList").Count);
     }
 
     [Fact]
