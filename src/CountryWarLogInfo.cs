@@ -24,8 +24,22 @@ public class CountryWarLogInfo
     public int camp2;
     public WarState warState;
     public WarResult warResult;
-    public uint cd;
     public bool hasCountryWarAward;
+
+    private float cdEnd;
+
+    /// <summary>
+    /// The seconds left of the state, counting down from the server's word.
+    /// </summary>
+    public uint cd
+    {
+        get
+        {
+            float left = cdEnd - UnityEngine.Time.realtimeSinceStartup;
+            return left > 0 ? (uint)System.Math.Ceiling(left) : 0;
+        }
+        set { cdEnd = UnityEngine.Time.realtimeSinceStartup + value; }
+    }
 
     /// <summary>
     /// Whether the war's result has been settled.

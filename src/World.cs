@@ -105,7 +105,7 @@ public static class World
 
     /// <summary>
     /// Moves the main player to the map: the roles of the last map go, the player's own role
-    /// object is made again, and the level loads.
+    /// object is made again, the level loads and the main screen sets itself up for the map.
     /// </summary>
     public static void EnterMap(int mapId)
     {
@@ -125,6 +125,10 @@ public static class World
         player.gameObject.AddComponent<MainPlayControl>();
         roleObjects[MainPlayer.Instance.Sn] = player;
         Application.LoadLevel(mapId);
+        if (MianFaceUI.instance_ != null)
+        {
+            MianFaceUI.instance_.OnDetailUIAfterLoadLevel();
+        }
     }
 
     private static void RoleAppear(JsonData m)

@@ -174,15 +174,22 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) return;
-            foreach (Transform child in transformComponent.Children())
-                child.gameObject.DestroyNow();
-            bool wasActive = activeInHierarchy;
-            foreach (Component c in components.ToArray())
-                Player.DestroyComponent(c, wasActive);
-            destroyed = true;
+            // As in Unity, every component of the subtree hears OnDisable and OnDestroy while the
+            // subtree still stands; only then is it gone.
+            var subtree = new List<GameObject>(transformComponent.SelfAndDescendants());
+            var wasActive = new Dictionary<GameObject, bool>();
+            foreach (GameObject go in subtree) wasActive[go] = go.activeInHierarchy;
+            foreach (GameObject go in subtree)
+                foreach (Component c in go.components.ToArray())
+                    Player.NotifyDestroy(c, wasActive[go]);
+            foreach (GameObject go in subtree)
+            {
+                foreach (Component c in go.components) c.destroyed = true;
+                go.destroyed = true;
+                Player.Unregister(go);
+            }
             Transform p = transformComponent.parent;
             if (p != null) p.RemoveChild(transformComponent);
-            Player.Unregister(this);
         }
     }
 }

@@ -167,19 +167,23 @@ namespace UnityEngine
         internal static void DestroyComponent(Component c, bool wasActive)
         {
             if (c.destroyed) return;
-            MonoBehaviour mb = c as MonoBehaviour;
-            if (mb != null)
-            {
-                if (mb.enabledCalled && wasActive)
-                {
-                    mb.enabledCalled = false;
-                    Messages.Send(mb, "OnDisable");
-                }
-                if (mb.awoken) Messages.Send(mb, "OnDestroy");
-                CancelInvoke(mb, null);
-                StopCoroutines(mb, null);
-            }
+            NotifyDestroy(c, wasActive);
             c.destroyed = true;
+        }
+
+        /// <summary>OnDisable and OnDestroy of a component that is being destroyed.</summary>
+        internal static void NotifyDestroy(Component c, bool wasActive)
+        {
+            MonoBehaviour mb = c as MonoBehaviour;
+            if (mb == null || c.destroyed) return;
+            if (mb.enabledCalled && wasActive)
+            {
+                mb.enabledCalled = false;
+                Messages.Send(mb, "OnDisable");
+            }
+            if (mb.awoken) Messages.Send(mb, "OnDestroy");
+            CancelInvoke(mb, null);
+            StopCoroutines(mb, null);
         }
 
         internal static void QueueDestroy(Object obj, float due)

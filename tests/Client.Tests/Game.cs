@@ -55,8 +55,8 @@ public static class Game
         var clock = Stopwatch.StartNew();
         while (clock.ElapsedMilliseconds < ms)
         {
-            Player.RunFrame(1f / 30f);
-            Thread.Sleep(2);
+            Player.RunFrame(1f / 60f);
+            Thread.Sleep(5);
         }
     }
 
