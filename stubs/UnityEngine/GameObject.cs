@@ -181,7 +181,7 @@ namespace UnityEngine
             foreach (GameObject go in subtree) wasActive[go] = go.activeInHierarchy;
             foreach (GameObject go in subtree)
                 foreach (Component c in go.components.ToArray())
-                    Player.NotifyDestroy(c, wasActive[go]);
+                    if (!go.destroyed) Player.NotifyDestroy(c, wasActive[go]);
             foreach (GameObject go in subtree)
             {
                 foreach (Component c in go.components) c.destroyed = true;

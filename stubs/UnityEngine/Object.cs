@@ -93,8 +93,9 @@ namespace UnityEngine
 
         public override bool Equals(object other)
         {
+            if (ReferenceEquals(this, other)) return true;
             Object o = other as Object;
-            if (o == null && other != null) return false;
+            if (ReferenceEquals(o, null) && other != null) return false;
             return this == o;
         }
 
