@@ -26,6 +26,7 @@ namespace UnityEngine
         public static readonly Dictionary<string, Dictionary<string, object>> Presets = new Dictionary<string, Dictionary<string, object>>
         {
             { "TotalClientActivityIcon.GridSelf", new Dictionary<string, object> { { "maxPerLine", 4 }, { "cellHeight", 80f } } },
+            { "ActivityDegreeUI.activityDegreeItem", new Dictionary<string, object> { { "root", "@" } } },
             { "FeteSwordUI.FirstCheck_", new Dictionary<string, object> { { "eventReceiver", "@" }, { "functionName", "OnEasyActivate" } } },
             { "RechargeView.rechargeCheckBox", new Dictionary<string, object> { { "radioButtonRoot", "@" }, { "UICheckboxControlledObject.target", "@RechagePannel" } } },
             { "RechargeView.rewardCheckBox", new Dictionary<string, object> { { "radioButtonRoot", "@" }, { "UICheckboxControlledObject.target", "@RewardPannel" } } },
