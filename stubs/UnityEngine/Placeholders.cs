@@ -16,7 +16,10 @@ namespace UnityEngine
         public const int DefaultCount = 4;
 
         /// <summary>Fields whose callers need another count than the default, by "Class.field".</summary>
-        public static readonly Dictionary<string, int> Counts = new Dictionary<string, int>();
+        public static readonly Dictionary<string, int> Counts = new Dictionary<string, int>
+        {
+            { "ServerOpenGiftUI.daysItem", 7 },
+        };
 
         /// <summary>
         /// Values the prefab gave a made field's component, by "Class.field": a member name and its

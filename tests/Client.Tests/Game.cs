@@ -29,6 +29,7 @@ public static class Game
         UnityEngine.Debug.quiet = true;
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "client-tests-" + Process.GetCurrentProcess().Id);
         Player.Reset();
+        XYTime.DeltaOfServerAndClient = 0;
         GameManager.isInGame = false;
         new GameObject("MainCamera", typeof(Camera)).tag = "MainCamera";
         new GameObject("GameManager", typeof(GameManager));
