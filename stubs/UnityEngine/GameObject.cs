@@ -74,7 +74,10 @@ namespace UnityEngine
             foreach (Component c in components)
                 if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             Type carried = isPlaceholder ? Placeholders.Concrete(type) : null;
-            return carried == null ? null : AddComponent(carried);
+            if (carried == null) return null;
+            Component added = AddComponent(carried);
+            if (Placeholders.StartsIdle(carried)) ((Behaviour)added).enabled = false;
+            return added;
         }
 
         public Component GetComponent(string type)

@@ -55,6 +55,14 @@ namespace UnityEngine
             return concrete ? type : null;
         }
 
+        /// <summary>A tween that a prefab carries waits, switched off, until the code plays it.</summary>
+        internal static bool StartsIdle(Type type)
+        {
+            for (Type t = type; t != null; t = t.BaseType)
+                if (t.Name == "UITweener") return true;
+            return false;
+        }
+
         internal static void Fill(Component c)
         {
             int depth = 0;
