@@ -22,8 +22,15 @@ public class SealedBookUI : MonoBehaviour
     void Awake()
     {
         instance = this;
-        tip.gameObject.SetActive(false);
         MainPlayer.Instance.OnSkyChangedEvent += Redraw;
+    }
+
+    /// <summary>
+    /// The tip has woken by now, so it is known to the slots; it waits hidden until a book is pressed.
+    /// </summary>
+    void Start()
+    {
+        tip.gameObject.SetActive(false);
     }
 
     void OnDestroy()
