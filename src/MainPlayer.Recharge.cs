@@ -27,7 +27,7 @@ public partial class MainPlayer
 
     public int MaxVipLevel
     {
-        get { return MiscPayConfig.config.vip_values == null ? 0 : MiscPayConfig.config.vip_values.Length; }
+        get { return MiscPayConfig.config == null || MiscPayConfig.config.vip_values == null ? 0 : MiscPayConfig.config.vip_values.Length; }
     }
 
     public bool IsVip()

@@ -145,14 +145,17 @@ public class GameServer
     {
         int port = 7301;
         string scriptPath = Path.Combine(AppContext.BaseDirectory, "replies.json");
+        string balanceUrl = "http://127.0.0.1:7302/";
         for (int i = 0; i + 1 < args.Length; i++)
         {
             if (args[i] == "--port") port = int.Parse(args[i + 1]);
             if (args[i] == "--script") scriptPath = args[i + 1];
+            if (args[i] == "--balance") balanceUrl = args[i + 1];
         }
         var server = new GameServer(port, File.ReadAllText(scriptPath));
         server.Start();
-        Console.WriteLine("listening on 127.0.0.1:" + server.Port);
+        new BalanceService(balanceUrl).Start();
+        Console.WriteLine("listening on 127.0.0.1:" + server.Port + ", balance queries at " + balanceUrl);
         string line;
         while (true)
         {

@@ -43,7 +43,8 @@ public class UICheckbox : MonoBehaviour
     {
         if (!mStarted)
         {
-            mStarted = true;
+            // As the widget does, the starting state is always announced, even when unchanged.
+            mChecked = !startsChecked;
             Set(startsChecked);
         }
     }

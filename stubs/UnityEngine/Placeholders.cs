@@ -31,8 +31,8 @@ namespace UnityEngine
             { "TotalClientActivityIcon.GridSelf", new Dictionary<string, object> { { "maxPerLine", 4 }, { "cellHeight", 80f } } },
             { "ActivityDegreeUI.activityDegreeItem", new Dictionary<string, object> { { "root", "@" } } },
             { "FeteSwordUI.FirstCheck_", new Dictionary<string, object> { { "eventReceiver", "@" }, { "functionName", "OnEasyActivate" } } },
-            { "RechargeView.rechargeCheckBox", new Dictionary<string, object> { { "radioButtonRoot", "@" }, { "UICheckboxControlledObject.target", "@RechagePannel" } } },
-            { "RechargeView.rewardCheckBox", new Dictionary<string, object> { { "radioButtonRoot", "@" }, { "UICheckboxControlledObject.target", "@RewardPannel" } } },
+            { "RechargeView.rechargeCheckBox", new Dictionary<string, object> { { "radioButtonRoot", "@" }, { "startsChecked", false }, { "UICheckboxControlledObject.target", "@RechagePannel" } } },
+            { "RechargeView.rewardCheckBox", new Dictionary<string, object> { { "radioButtonRoot", "@" }, { "startsChecked", false }, { "UICheckboxControlledObject.target", "@RewardPannel" } } },
         };
 
         const int MaxDepth = 8;
