@@ -767,9 +767,9 @@ public class XYRoleMotionAnimator : MonoBehaviour
 			owner.CrossFade(owner.ro_, animame, 5, WrapMode.Once, 0f);
 			if (owner.DeadWhenBorn)
 			{
-				owner.DeadWhenBorn = false;
 				if (owner.ro_.Animation[animame] != null)
 				{
+					owner.DeadWhenBorn = false;
 					// Seeking to 0.01 s before the end shows the final death pose at once. Update
 					// repeats this if the clip was still loading here.
 					owner.ro_.Animation[animame].time = owner.ro_.Animation[animame].length - 0.01f;
