@@ -44,6 +44,14 @@ public class RoleObject : BaseObject
         roles.Remove(gameObject.GetInstanceID());
     }
 
+    /// <summary>
+    /// A tap on the role's bound selects it as the target.
+    /// </summary>
+    void OnClick()
+    {
+        GameData.SelectTarget(cr);
+    }
+
     public XYRoleMotionAnimator Animator
     {
         get { return GetComponentInChildren<XYRoleMotionAnimator>(); }
