@@ -91,14 +91,14 @@ public partial class MainPlayer
         });
         MessageHandlers.Register("QuestSubmit", m =>
         {
-            Instance.currentQuests.RemoveAll(q => q.id == (int)m["id"]);
-            RaiseQuest(OnQuestSubmitEvent, (int)m["id"]);
+            Instance.currentQuests.RemoveAll(q => q.id == (int)m["quest"]);
+            RaiseQuest(OnQuestSubmitEvent, (int)m["quest"]);
         });
         MessageHandlers.Register("QuestCancel", m =>
         {
-            Instance.currentQuests.RemoveAll(q => q.id == (int)m["id"]);
-            Instance.AcceptableQuests.Add((int)m["id"]);
-            RaiseQuest(OnQuestCancelEvent, (int)m["id"]);
+            Instance.currentQuests.RemoveAll(q => q.id == (int)m["quest"]);
+            Instance.AcceptableQuests.Add((int)m["quest"]);
+            RaiseQuest(OnQuestCancelEvent, (int)m["quest"]);
         });
     }
 }

@@ -30,6 +30,8 @@ public static class Game
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "client-tests-" + Process.GetCurrentProcess().Id);
         Player.Reset();
         XYTime.DeltaOfServerAndClient = 0;
+        MainPlayer.Instance.SetAutoFight(false);
+        MainPlayer.Instance.SetAutoPath(false);
         GameManager.isInGame = false;
         new GameObject("MainCamera", typeof(Camera)).tag = "MainCamera";
         new GameObject("GameManager", typeof(GameManager));

@@ -181,4 +181,144 @@ public class MainFaceTests
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<bloodBottle>());
         Game.NoErrors();
     }
+
+    static string[] Texts(UILabel[] labels) { return labels.Select(l => l.text).ToArray(); }
+
+    [Fact]
+    public void QuestTrackerFollowsTheQuestPushesAndWalksToTheQuest()
+    {
+        Game.Start();
+        Assert.Equal(new[] { "[主线]初入江湖", "[支线]商人的委托(完成)", "[主线]讨伐山贼" }, Texts(Face.questTypes));
+        Assert.Equal(new[] { "与汉献帝对话", "找商人提交任务", "[ffffaf]【当前可接】" }, Texts(Face.quests));
+        Assert.Equal(185f, Face.questBK_.localScale.y);
+
+        Game.Push("{'id':'QuestAccept','quest':{'id':3,'completed':false,'desc':'击败山贼0/10','TraceIndex':0}}");
+        Assert.Equal(new[] { "[主线]讨伐山贼", "[主线]初入江湖", "[支线]商人的委托(完成)" }, Texts(Face.questTypes));
+        Assert.Equal("击败山贼0/10", Face.quests[0].text);
+        Game.Until(() => Game.Sent("RequestQuestTrace").Any(r => Game.Field(r, "quest") == "3"));
+        Game.Push("{'id':'QuestStatus','quest':{'id':1,'completed':true,'desc':'','TraceIndex':0}}");
+        Assert.Equal(new[] { "[主线]初入江湖(完成)", "找汉献帝提交任务" }, new[] { Face.questTypes[0].text, Face.quests[0].text });
+        Game.Push("{'id':'QuestSubmit','quest':2}");
+        Assert.Equal(new[] { true, true, false }, Face.QuestCbs.Select(c => c.gameObject.activeSelf));
+        Assert.Equal(130f, Face.questBK_.localScale.y);
+
+        Game.Send(Face, "QuestClick", Face.QuestCbs[1].gameObject);
+        Game.Until(() => Game.Sent("MoveToNpc").Count == 1);
+        Assert.Equal("100", Game.Field(Game.Sent("MoveToNpc")[0], "npc"));
+
+        Game.Push("{'id':'Quests','current':[],'acceptable':[]}");
+        Game.Push("{'id':'QuestSubmit','quest':1}");
+        Game.Push("{'id':'QuestCancel','quest':3}");
+        Assert.Equal(new[] { "[主线]讨伐山贼", "[ffffaf]【当前可接】" }, new[] { Face.questTypes[0].text, Face.quests[0].text });
+        Game.Push("{'id':'Quests','current':[],'acceptable':[]}");
+        Game.Push("{'id':'QuestSubmit','quest':3}");
+        Assert.Equal(TEXT.TASKLIST_TITLE_TEXT, Face.quests[0].text);
+        Assert.All(Face.QuestCbs, c => Assert.False(c.gameObject.activeSelf));
+        Game.Send(Face, "QuestClick", Face.QuestCbs[0].gameObject);
+        Assert.True(WindowControl.CheckWindowShow((int)WindowControl.Win_ID.TaskMianFaceUI));
+        Assert.Equal(TaskMianFaceUI.TaskType.Missed, TaskMianFaceUI.CurrentTab);
+        Enter(20);
+        Assert.False(Face.taskcontrol.activeSelf);
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void TeamHeadsShowTheOtherMembersOutsideTownsAndBuffIconsTheBuffs()
+    {
+        Game.Start();
+        const string team = "{'id':'Team','members':[{'Sn':1,'Name':'刘备','Level':35,'Occupation':0,'Hp':800,'MaxHp':1000},"
+            + "{'Sn':2,'Name':'关羽','Level':33,'Occupation':1,'Hp':500,'MaxHp':1000}]}";
+        Game.Push(team);
+        Assert.False(Face.TeamMemberView.activeSelf);
+        Enter(2);
+        Game.Push(team);
+        Assert.True(Face.TeamMemberView.activeSelf && Face.TeamMemberOne.gameObject.activeSelf && !Face.TeamMemberTwo.gameObject.activeSelf);
+        Assert.Equal("关羽", Face.TeamMemberOne.nameLabel.text);
+        Assert.Equal(0.5f, Face.TeamMemberOne.hpBar.sliderValue);
+        Game.Push("{'id':'Team','members':[]}");
+        Assert.False(Face.TeamMemberView.activeSelf);
+
+        foreach (int buff in new[] { 3, 2, 1 }) Game.Push("{'id':'Buff','sn':1,'buff':" + buff + ",'add':true}");
+        Assert.Equal(new[] { true, true, false }, new[] { Face.BuffOne, Face.BuffTwo, Face.BuffThree }.Select(b => b.activeSelf));
+        Assert.Equal(new[] { "bg_buff_red", "bg_buff_blue" }, new[] { Face.BuffBackgroundOne.spriteName, Face.BuffBackgroundTwo.spriteName });
+        Assert.Equal("zhongdu", Face.BuffIconOne.spriteName);
+        Game.Push("{'id':'Buff','sn':1,'buff':2,'add':false}");
+        Assert.Equal("bg_buff_blue", Face.BuffBackgroundOne.spriteName);
+        Assert.False(Face.BuffTwo.activeSelf);
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void FunctionMenuHideButtonAndTheNoviceGuidesInTheirOrder()
+    {
+        Game.Start();
+        Face.ShowAndCloseFuncObj();
+        FuncUI menu = UnityEngine.Object.FindObjectOfType<FuncUI>();
+        Assert.False(Face.HideParent.activeSelf);
+        Game.Until(() => Face.co_.enabled);
+        Assert.True(menu.menu.activeSelf);
+        Face.ShowAndCloseFuncObj();
+        Game.Until(() => Face.co_.enabled && !menu.menu.activeSelf);
+        Face.CloseFuncObj();
+        Assert.True(Face.HideParent.activeSelf);
+        Game.Send(Face, "HideObjClick");
+        Assert.Equal("icon_zhan", Face.Icon_.spriteName);
+        Assert.False(Face.TopLeftParent_.activeSelf);
+
+        try
+        {
+            Game.Push("{'id':'GuideFlags','flags':[1,3,4,5,6,7,8,9,10,11,12,13,14,15,16]}");
+            Enter(2);
+            Game.Seconds(0.5f);
+            NoviceGuideUI guide = UnityEngine.Object.FindObjectOfType<NoviceGuideUI>();
+            Assert.True(NoviceGuideUI.IsDoNoviceGuideAction(23));
+            Assert.Equal(Game.Text(ErrorCodes.ClickTouchStr), guide.textLabel.text);
+            NoviceGuideUI.SetNoviceAction(-1);
+
+            Game.Push("{'id':'GuideFlags','flags':[0,1,3,4,5,6,7,8,9,10,11,12,13,14,15,16]}");
+            Enter(10);
+            Game.Seconds(0.5f);
+            Assert.True(NoviceGuideUI.IsDoNoviceGuideAction(12));
+            Assert.Equal(Game.Text(ErrorCodes.ClickAutoFighstr), guide.textLabel.text);
+            Game.Send(guide, "OnClick");
+            Assert.False(NoviceGuideUI.IsDoNoviceGuideOrFuncOpen());
+            Game.Until(() => MainPlayer.Instance.IsAutoFighting);
+
+            Game.Push("{'id':'GuideFlags','flags':[0,2,3]}");
+            Enter(64);
+            Game.Seconds(0.5f);
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<DialogueUI>());
+        }
+        finally
+        {
+            NoviceGuideUI.SetNoviceAction(-1);
+        }
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void AutoFightStartsAndStopsAndAutoPathShowsWhileWalking()
+    {
+        Game.Start();
+        Assert.False(Face.CanOpenAutoFight());
+        Enter(2);
+        Assert.True(Face.CanOpenAutoFight());
+        Face.onHandleButtonAutoFight();
+        Game.Until(() => Face.StartAut0Fight.spriteName == "icon_tingzhizidongzhandou");
+        Assert.True(Face.AutoFightSprite.activeSelf);
+        Assert.Equal("2", Game.Field(Game.Sent("MoveTo").Single(), "map"));
+        Face.onHandleButtonAutoFight();
+        Game.Until(() => Face.StartAut0Fight.spriteName == "icon_zidongzhandou");
+        Assert.False(Face.AutoFightSprite.activeSelf);
+
+        Game.Server.SetScript("{}");
+        AutoMove.GotoNpc(100);
+        Game.Pump();
+        Assert.True(Face.AutoPathSprite.activeSelf);
+        Game.Push("{'id':'Arrived'}");
+        Assert.False(Face.AutoPathSprite.activeSelf);
+        Enter(51);
+        Assert.False(Face.CanOpenAutoFight());
+        Game.NoErrors();
+    }
 }
