@@ -306,11 +306,14 @@ public class MainFaceTests
         Face.onHandleButtonAutoFight();
         Game.Until(() => Face.StartAut0Fight.spriteName == "icon_tingzhizidongzhandou");
         Assert.True(Face.AutoFightSprite.activeSelf);
-        Assert.Equal("2", Game.Field(Game.Sent("MoveTo").Single(), "map"));
+        Game.Until(() => Game.Sent("MoveTo").Count == 1);
+        Assert.Equal("2", Game.Field(Game.Sent("MoveTo")[0], "map"));
         Face.onHandleButtonAutoFight();
         Game.Until(() => Face.StartAut0Fight.spriteName == "icon_zidongzhandou");
         Assert.False(Face.AutoFightSprite.activeSelf);
 
+        Game.Until(() => Game.Sent("MoveTo").Count == 2);
+        Game.Pump();
         Game.Server.SetScript("{}");
         AutoMove.GotoNpc(100);
         Game.Pump();
