@@ -35,6 +35,9 @@ namespace UnityEngine
             { "RechargeView.rewardCheckBox", new Dictionary<string, object> { { "radioButtonRoot", "@" }, { "startsChecked", false }, { "UICheckboxControlledObject.target", "@RewardPannel" } } },
         };
 
+        /// <summary>Fields whose made child sits in a badge of its own, which the code shows and hides.</summary>
+        public static readonly HashSet<string> Badged = new HashSet<string> { "MianFaceUI.mailLabel_", "TotalClientActivityIcon.Countlabel" };
+
         const int MaxDepth = 8;
 
         internal static GameObject Build(Type behaviour, string name)
@@ -76,7 +79,8 @@ namespace UnityEngine
                 if (IsObjectField(ft))
                 {
                     if (!Object.IsNull(current as Object)) continue;
-                    f.SetValue(c, Make(c, ft, f.Name));
+                    Component owner = Badged.Contains(f.DeclaringType.Name + "." + f.Name) ? Child(c, f.Name + "Badge").transform : c;
+                    f.SetValue(c, Make(owner, ft, f.Name));
                 }
                 else if (ft.IsArray && IsObjectField(ft.GetElementType()))
                 {

@@ -73,9 +73,7 @@ public class IconTests
     public void IconDropDownCountsGlowsSizesAndClosesOnATapElsewhere()
     {
         Game.Start();
-        TotalClientReWardIcon dropDown = NGUITools.AddChild(WindowControl.UIRoot, (GameObject)Resources.Load("TotalClientReWardIcon")).GetComponent<TotalClientReWardIcon>();
-        dropDown.Countlabel.transform.parent = NGUITools.AddChild(dropDown.gameObject).transform;   // the prefab's badge
-        Game.Pump(50);
+        TotalClientReWardIcon dropDown = Game.Load<TotalClientReWardIcon>();
         Assert.True(dropDown.gameObject.activeSelf);
         luckyPackageIcon lucky = Game.Load<luckyPackageIcon>();
         lucky.nimbusMark.SetActive(false);

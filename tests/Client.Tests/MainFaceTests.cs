@@ -324,4 +324,186 @@ public class MainFaceTests
         Assert.False(Face.CanOpenAutoFight());
         Game.NoErrors();
     }
+
+    static T Opened<T>(string handler) where T : Component
+    {
+        Game.Send(Face, handler);
+        T window = UnityEngine.Object.FindObjectOfType<T>();
+        Assert.True(window != null && window.gameObject.activeInHierarchy, handler);
+        return window;
+    }
+
+    [Fact]
+    public void MapButtonsFollowTheMapTheExitAsksFirstAndTheTravelButtonsWalkToTheirEvent()
+    {
+        Game.Start();
+        Assert.True(Face.ButtonMysteryShop.activeSelf && Face.ButtonHeavenlyLuck.activeSelf);
+        Assert.False(Face.ButtonResistEnemy.activeSelf || Face.ButtonExitDungeon.activeSelf || Face.BtnRecord.activeSelf);
+        Face.OnOpenHeavenlyLuck();
+        Game.Until(() => Game.Sent("MoveTo").Count == 1);
+        Assert.Equal(new[] { Global.config.country.wei_map.ToString(), "120", "80" }, new[] { "map", "x", "z" }.Select(k => Game.Field(Game.Sent("MoveTo")[0], k)));
+        Face.OnOpenResistEnemy();
+        Game.Until(() => Game.Sent("MoveTo").Count == 2);
+
+        Enter(50);
+        Assert.True(Face.ButtonExitDungeon.activeSelf && Face.BtnRecord.activeSelf);
+        Assert.False(Face.ButtonMysteryShop.activeSelf || Face.ButtonHeavenlyLuck.activeSelf);
+        Face.OnExitDungeon();
+        Assert.Equal(Game.Text(ErrorCodes.DUNGEON_IS_EXIT_DUNGEON), Game.Box.textLabel.text);
+        Game.Send(Game.Box, "OnSecondClick");
+        Game.Pump();
+        Assert.Equal(50, World.currentMapRefid);
+        Face.OnExitDungeon();
+        Game.Send(Game.Box, "OnFirstClick");
+        Game.Until(() => World.currentMapRefid == 1);
+        Enter(21);
+        Assert.True(Face.ButtonContestFixtures.activeSelf && Face.mainFaceCountryMelee.gameObject.activeSelf);
+        Enter(55);
+        Assert.Equal(Game.Text(ErrorCodes.FIGHT_WILL_START), Game.Prompt);
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void OpenersMailChatAndActivityEntriesOpenWhatTheyName()
+    {
+        Game.Start();
+        Opened<WorldMapUI>("OpenWorldMap");
+        Opened<SoulFactoryUI>("OpenSoulFactory");
+        Opened<VipIbSacle>("OnOpenIbVipScale");
+        Opened<HolidayActivityPanelUI>("OnOpenHolidayPanel");
+        Opened<KingDefenceShop>("OnEnterKingDefenceShop");
+        Opened<GroupInviteView>("OnGroupInviteUI");
+        Opened<NewSysTemUI>("NewSystemClick");
+        Opened<ServerAnnouncedUI>("OpenServerAnnoucedUI");
+        Opened<RechargeView>("OnHanleReharge");
+        Assert.True(Opened<InterActive>("OnOpenMail").mailTab.activeSelf);
+        Game.Send(Face, "OnPVPUI");
+        Assert.True(WindowControl.CheckWindowShow((int)WindowControl.Win_ID.PVPUI));
+        Face.OpenMysteryShop();
+        Game.Until(() => UnityEngine.Object.FindObjectOfType<MysteryShopUI>() != null);
+        MianFaceUI.ReqShopData();
+        Game.Until(() => UnityEngine.Object.FindObjectOfType<ShopUI>() != null);
+        Face.OnHandleContestFixtures();
+        Game.Until(() => Game.Sent("RequestContestKnockout").Count == 1);
+
+        Assert.Equal("2", Face.mailLabel_.text);
+        Game.Push("{'id':'Mail','unread':0}");
+        Assert.False(Face.mailLabel_.transform.parent.gameObject.activeSelf);
+        Assert.True(Face.gameObject.activeSelf);
+
+        Game.Push("{'id':'Chat','channel':" + Chat.MSG_CHANNEL_PRIVATE + ",'from':'关羽','text':'在吗'}");
+        Assert.Equal(Game.Text(ErrorCodes.CHAT_MIANFACE_BUTTON_PRIVATE), Face.ChatButtonText.text);
+        Face.OnChat();
+        Assert.True(WindowControl.CheckWindowShow((int)WindowControl.Win_ID.ChatUI));
+        Assert.Equal(-1, Chat.Instance.LastMessageChannel);
+
+        XYTime.DeltaOfServerAndClient = (long)(new DateTime(DateTime.Today.Year, 12, 31, 23, 59, 30) - DateTime.Now).TotalSeconds;
+        Game.Seconds(1.1f);
+        XYTime.DeltaOfServerAndClient = 0;
+        Game.Seconds(1.1f);
+        PushActivityUI exchange = UnityEngine.Object.FindObjectsOfType<PushActivityUI>().Single(p => p.GetActivityID() == 14);
+        Assert.Equal("限时兑换", exchange.nameLabel.text);
+        Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<PushActivityUI>(), p => p.GetActivityID() == 13);
+        Game.Send(exchange, "OnClick");
+        Assert.True(WindowControl.CheckWindowShow(144));
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void KingDefenceWorldBossAndWarlordPanelsFollowTheirPushes()
+    {
+        Game.Start();
+        Game.Push("{'id':'KingDefence','data':{'mWaveCount':0,'mEnemyCount':0,'mKingHp':0,'mKingMaxHp':0}}");
+        Enter(54);
+        Assert.True(Face.KingRefenceObject.activeSelf);
+        Assert.Equal("npc_300", Face.KingHead.spriteName);
+        Assert.Equal("波数:1/10", Face.KingRefenceWave.text);
+        Assert.Equal(Game.Text(ErrorCodes.DUNGEON_KING_DEFENCE_START), Game.Prompt);
+        float full = Face.KingHp.transform.localScale.x;
+        Game.Push("{'id':'KingDefence','data':{'mWaveCount':0,'mEnemyCount':12,'mKingHp':500,'mKingMaxHp':1000}}");
+        Assert.Equal(full / 2, Face.KingHp.transform.localScale.x, 3);
+        Assert.Equal("剩余敌人:12", Face.KingEnemyLeft.text);
+        Game.Push("{'id':'KingDefence','data':{'mWaveCount':1,'mEnemyCount':20,'mKingHp':500,'mKingMaxHp':1000}}");
+        Assert.Equal("下一波敌人来袭！", Game.Prompt);
+        Assert.Equal("波数:2/10", Face.KingRefenceWave.text);
+
+        Enter(50);
+        Assert.True(Face.WorldBossObject.activeSelf && !Face.KingRefenceObject.activeSelf);
+        Assert.Equal("boss_301", Face.WorldBossHead.spriteName);
+        Game.Push("{'id':'WorldBoss','data':{'mWorldBossHp':250000,'mWorldBossMaxHp':1000000,'mMyScore':42}}");
+        Assert.Equal("250000/1000000", Face.WorldBossBloodNumLbl.text);
+        Assert.Equal("我的伤害：42", Face.WorldBossScoreLbl.text);
+        Face.OpenFightRank();
+        Game.Until(() => UnityEngine.Object.FindObjectOfType<WorldBossRankListUI>() != null);
+
+        Game.Push("{'id':'WarlordCamp','camp':1}");
+        Enter(51);
+        Assert.Equal(Game.Text(ErrorCodes.WARLORD_ENTER_ZHUHOU_PROMPT), Game.Prompt);
+        Game.Push("{'id':'Warlord','dongzhuo':10,'zhuhou':20,'mine':5}");
+        Assert.Equal(new[] { "董卓军积分：10", "诸侯军积分：20", "5" }, new[] { Face.SelfScoreLable.text, Face.TargetScoreLable.text, Face.MyScoreLable.text });
+        Property(1, 27, 1);
+        Game.Push("{'id':'Warlord','dongzhuo':10,'zhuhou':20,'mine':5}");
+        Assert.Equal("诸侯军积分：20", Face.SelfScoreLable.text);
+        Face.OpenFightRank();
+        Game.Until(() => Game.Sent("RequestWarlordRank").Count == 1);
+        Property(1, 18, Global.config.warlords_config.combo_prompts[0]);
+        Assert.True(Face.BeheadsPromptObject.activeSelf);
+        Assert.Equal(Game.Text(ErrorCodes.WARLORD_COMBO_PROMPT, Global.config.warlords_config.combo_prompts[0]), Chat.Instance.Messages.Last());
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void DungeonGoalTerritoryTimerCrossBattleRoomEscapeAndTowerPanels()
+    {
+        Game.Start();
+        Enter(10);
+        Assert.True(Face.DungeonGoalObject.activeSelf);
+        Assert.Equal("击败守关武将", Face.DungeonGoalLabel.text);
+        Enter(60);
+        Game.Push("{'id':'ContestScore','score':30}");
+        Assert.Equal("积分：30", Face.DungeonGoalLabel.text);
+        Game.Push("{'id':'ContestTime','phase':'tryout','seconds':90}");
+        Assert.Equal("比赛剩余时间：" + GameTimer.GetTimeString(90), Face.MatchTimeLabel.text);
+
+        MainPlayer.Instance.EnterGroupDungeon();
+        Game.Until(() => World.currentMapRefid == 53);
+        Game.Push("{'id':'GroupDungeon','gathered':[3,20],'monsters':10}");
+        Assert.True(Face.GroupDungeonObject.activeSelf);
+        Assert.Contains(MisTextColor.RED + "10", Face.GroupDugeonGoalLabel[0].text);
+        Game.Push("{'id':'GroupDungeon','gathered':[10,20],'monsters':50}");
+        Assert.False(Face.GroupDungeonObject.activeSelf);
+
+        Enter(52);
+        Game.Push("{'id':'TerritoryFlag','hp':300,'maxhp':1000}");
+        Game.Push("{'id':'TerritoryOccupy','name':'蜀军团'}");
+        Game.Push("{'id':'TerritoryRank','top':[{'GroupName':'蜀军团','Score':90,'Rank':1},null]}");
+        Assert.Equal(new[] { "旗帜血量：300/1000", "占领者：蜀军团" }, new[] { Face.TerritoryFlagHp.text, Face.TerritoryOccLabel.text });
+        Assert.Equal(new[] { "蜀军团", "---" }, Face.TerritoryNameLabel.Take(2).Select(l => l.text));
+        Assert.StartsWith("距下次积分：", Face.TerritoryTimeLeft.text);
+
+        Enter(59);
+        Assert.StartsWith("匹配倒计时：", Face.MatchTimeLabel.text);
+        Enter(58);
+        Game.Push("{'id':'CrossBattle','rank':10,'rate':55}");
+        Assert.Equal(new[] { "当前排名：10", "当前胜率：55%" }, new[] { Face.MyCrossBattleRank.text, Face.MyCrossBattleRate.text });
+        Game.Until(() => Face.CrossBattleMatchIcon.gameObject.activeSelf);
+        Game.Send(Face, "CrossBattleMatch");
+        Assert.False(Face.CrossBattleMatchIcon.gameObject.activeSelf);
+        Assert.True(Face.CrossBattleMatchingLabel.gameObject.activeSelf);
+        Game.Until(() => Game.Sent("CrossBattleMatchRequest").Count == 1);
+
+        Game.Push("{'id':'RoomEscapeLevel','level':2}");
+        Enter(30);
+        Assert.True(Face.roomEscapeObject.activeSelf);
+        Assert.Equal("第1关", Face.lblRoomEscapeLevel.text);
+        Assert.Equal("倒计时：" + XYTime.GetCountDownMinuteStr((uint)MiscRoomEscapeProxy.GetCountDownSec(2)), Face.lblRoomEscapeCountDown.text);
+        Game.Push("{'id':'MapState','index':2,'state':3}");
+        Assert.Equal("第4关", Face.lblRoomEscapeLevel.text);
+        Game.Seconds(1.1f);
+        Assert.Equal("倒计时：" + XYTime.GetCountDownMinuteStr((uint)(MiscRoomEscapeProxy.GetCountDownSec(3) - 1)), Face.lblRoomEscapeCountDown.text);
+        Enter(62);
+        Game.Push("{'id':'MapState','index':2,'state':4}");
+        Assert.Equal("战神塔第5层", Face.AresLevelLabel.text);
+        Game.NoErrors();
+    }
 }
