@@ -1,8 +1,8 @@
 using GameMessageDefine_SC;
 
 /// <summary>
-/// The server's event messages to the player: the king's login message, and whether the fireworks
-/// of the king's landing play.
+/// The server's event messages to the player: the king's login message, which the main screen shows,
+/// and whether the fireworks of the king's landing play.
 /// </summary>
 public static class EventSubMessageProcessor
 {
@@ -15,6 +15,10 @@ public static class EventSubMessageProcessor
         {
             KingLoginEventMessage = (string)m["message"];
             IsPlayKingLandedEffect = (bool)m["effect"];
+            if (MianFaceUI.instance_ != null)
+            {
+                MianFaceUI.instance_.OnEventGameMessage();
+            }
         });
     }
 }

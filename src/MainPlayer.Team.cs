@@ -78,7 +78,7 @@ public partial class MainPlayer
         });
         MessageHandlers.Register("Group", m =>
         {
-            Instance.GroupId = (int)m["id"];
+            Instance.GroupId = (int)m["group"];
             Fire(Instance.OnEventGroup);
         });
         MessageHandlers.Register("GroupInvite", m =>

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's Application. persistentDataPath is a writable folder that the host
 // or a test may set; streamingAssetsPath is the StreamingAssets folder beside the game assembly.
-// LoadLevel loads nothing: it sends OnLevelWasLoaded to the scene's behaviours, as a level load does.
+// LoadLevel loads nothing: at the end of the frame, as a level load finishes, it sends OnLevelWasLoaded
+// to the scene's behaviours.
 using System;
 using System.IO;
 
@@ -26,12 +27,16 @@ namespace UnityEngine
         public static bool isQuitRequested { get; private set; }
         public static int targetFrameRate { get; set; } = 30;
 
-        public static void LoadLevel(string name) { loadedLevelName = name; LevelLoaded(); }
+        static bool levelPending;
 
-        public static void LoadLevel(int index) { loadedLevel = index; LevelLoaded(); }
+        public static void LoadLevel(string name) { loadedLevelName = name; levelPending = true; }
 
-        static void LevelLoaded()
+        public static void LoadLevel(int index) { loadedLevel = index; levelPending = true; }
+
+        internal static void FinishLevelLoad()
         {
+            if (!levelPending) return;
+            levelPending = false;
             foreach (GameObject go in Player.Objects())
                 if (go.activeInHierarchy)
                     go.SendMessage("OnLevelWasLoaded", loadedLevel, SendMessageOptions.DontRequireReceiver);

@@ -60,6 +60,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Behaviours())
                 if (!mb.destroyed && mb.started && mb.isActiveAndEnabled) Messages.Send(mb, "LateUpdate");
             RunDestroys();
+            Application.FinishLevelLoad();
             Input.EndFrame();
         }
 

@@ -506,4 +506,92 @@ public class MainFaceTests
         Assert.Equal("战神塔第5层", Face.AresLevelLabel.text);
         Game.NoErrors();
     }
+
+    static bool HasEffect(Component under, string name)
+    {
+        return under.GetComponentsInChildren<Transform>(true).Any(t => t.name.StartsWith(name));
+    }
+
+    [Fact]
+    public void TreasureShortcutHorseAndBottomNotices()
+    {
+        Game.Start();
+        Game.Push("{'id':'UseTreasury','refid':2501}");
+        Assert.True(Face.treasure_obj_.gameObject.activeSelf);
+        Assert.Equal(2501, Face.treasure_obj_.RefId);
+        Face.OnUseTreasureItem();
+        Game.Until(() => Game.Sent("UseItem").Count == 1);
+        Assert.Equal("14", Game.Field(Game.Sent("UseItem")[0], "sn"));
+        MianFaceUI.TreasureShortKeyEnd();
+        Assert.False(Face.treasure_obj_.gameObject.activeSelf);
+
+        Assert.Equal("上马", Face.OnhorseLabel.text);
+        Game.Send(Face, "Onhorse");
+        Game.Send(Face, "Onhorse");
+        Game.Until(() => Face.OnhorseLabel.text == "下马");
+        Assert.False(Face.Horsenotice.activeSelf);
+        Game.Seconds(1.1f);
+        Game.Send(Face, "Onhorse");
+        Game.Until(() => Face.OnhorseLabel.text == "上马");
+        Assert.Equal(new[] { 1, 1 }, new[] { Game.Sent("LaunchHorse").Count, Game.Sent("DismountHorseRequest").Count });
+
+        Game.Push("{'id':'PVPData','count':1}");
+        Assert.True(Face.btnPVPIcon.activeSelf);
+        XYTime.DeltaOfServerAndClient = 200;
+        Game.Seconds(1.1f);
+        Assert.False(Face.btnPVPIcon.activeSelf);
+        Game.Push("{'id':'Intercept','count':2}");
+        Assert.True(Face.EscortBtn.activeSelf);
+        Game.Push("{'id':'GroupInvite','groups':['虎豹骑']}");
+        Assert.True(Face.GroupInviteListButton.activeSelf);
+        Game.Push("{'id':'Group','group':5}");
+        Assert.False(Face.GroupInviteListButton.activeSelf);
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void BannersTipsRadarEffectsNewSystemAndAnnouncement()
+    {
+        Game.Start();
+        Game.Push("{'id':'BagAdd','item':{'sn':40,'refid':1001,'count':3},'add':3,'log':0}");
+        Assert.EndsWith("x3" + MisTextColor.COLOR_END, Banner);
+        Assert.StartsWith(Game.Text(ErrorCodes.ITEM_REWARED_ITEMS), Chat.Instance.Messages.Last());
+
+        MianFaceUI.ShowTip(1001, 1, Vector3.zero);
+        Assert.True(UnityEngine.Object.FindObjectOfType<ItemTipUI>().gameObject.activeSelf);
+        MianFaceUI.ShowTip(2001, 1, Vector3.zero);
+        Assert.True(UnityEngine.Object.FindObjectOfType<EquipTipUI>().gameObject.activeSelf);
+        MianFaceUI.ShowTip(2002, 1, Vector3.zero);
+        Assert.True(UnityEngine.Object.FindObjectOfType<CompareEquipTipUI>().gameObject.activeSelf);
+
+        Assert.True(Face.NewSysTemParent_.activeSelf);
+        Assert.Equal(NewSysTemUI.GetViewConfig().title, Face.Systemname_.text);
+        Game.Until(() => HasEffect(Face.NewSysTemParent_.transform, "go_ui_eff_103tuisong"));
+        Assert.True(Face.ServerAnnnoucedObject.activeSelf);
+        Assert.True(Face.minmapBtn.activeSelf && !Face.minmap.activeSelf);
+
+        Enter(2);
+        Assert.True(Face.minmap.activeSelf && !Face.NewSysTemParent_.activeSelf);
+        Appear(800, 200, "monster");
+        Game.Until(() => Face.MinimapObjectContainer.transform.childCount > 0);
+
+        Property(1, 19, 2);
+        Assert.True(Face.effect_binfu.gameObject.activeSelf);
+        Assert.Equal(Game.Text(ErrorCodes.COUNTRY_POSITION_PROPMT) + MiscCountryConfig.GetHeadString(2), Game.Prompt);
+        Game.Seconds(3.1f);
+        Assert.False(Face.effect_binfu.gameObject.activeSelf);
+        Property(1, 19, 1);
+        Game.Until(() => HasEffect(Face.EffectParent, "go_ui_eff_yuxi"));
+        Game.Push("{'id':'KingLogin','message':'国王驾到','effect':true}");
+        Assert.Equal("国王驾到", UnityEngine.Object.FindObjectOfType<GameMessgeUI>().systemMsgLabel.text);
+        Game.Seconds(2.1f);
+        Game.Until(() => HasEffect(Face.EffectParent, "go_ui_eff_yanhua"));
+
+        MianFaceUI.NeedDisplayServerAnnounced = true;
+        Enter(1);
+        Game.Seconds(1.6f);
+        Assert.True(UnityEngine.Object.FindObjectOfType<ServerAnnouncedUI>().gameObject.activeSelf);
+        Assert.False(MianFaceUI.NeedDisplayServerAnnounced);
+        Game.NoErrors();
+    }
 }
