@@ -564,6 +564,8 @@ public class MainFaceTests
         MianFaceUI.ShowTip(2002, 1, Vector3.zero);
         Assert.True(UnityEngine.Object.FindObjectOfType<CompareEquipTipUI>().gameObject.activeSelf);
 
+        Game.Seconds(0.5f);
+        Game.Push("{'id':'GuideFlags','flags':[0,1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16]}");
         Assert.True(Face.NewSysTemParent_.activeSelf);
         Assert.Equal(NewSysTemUI.GetViewConfig().title, Face.Systemname_.text);
         Game.Until(() => HasEffect(Face.NewSysTemParent_.transform, "go_ui_eff_103tuisong"));
@@ -587,11 +589,18 @@ public class MainFaceTests
         Game.Seconds(2.1f);
         Game.Until(() => HasEffect(Face.EffectParent, "go_ui_eff_yanhua"));
 
+        Enter(56);
+        Enter(1);
+        Game.Seconds(1.6f);
+        Assert.True(UnityEngine.Object.FindObjectOfType<OfflineArena>().gameObject.activeSelf);
         MianFaceUI.NeedDisplayServerAnnounced = true;
         Enter(1);
         Game.Seconds(1.6f);
         Assert.True(UnityEngine.Object.FindObjectOfType<ServerAnnouncedUI>().gameObject.activeSelf);
         Assert.False(MianFaceUI.NeedDisplayServerAnnounced);
+        Game.Push("{'id':'SlideBottle','open':true}");
+        Game.Seconds(1.6f);
+        Assert.True(UnityEngine.Object.FindObjectOfType<SlideBottleUI>().gameObject.activeSelf);
         Game.NoErrors();
     }
 }
