@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public static class ErrorCodes
 {
-    // codes
+    // Each code is the ID of its row in ErrorCodes.txt.
     public const int NONE = 0;
     public const int CAMP_SHU = 1;
     public const int CAMP_WEI = 2;
@@ -247,7 +247,6 @@ public static class ErrorCodes
     public const int WARLORD_ENTER_ZHUHOU_PROMPT = 235;
     public const int WORLD_BOSS_MY_SCORE_TEXT = 236;
     public const int Week_day = 237;
-    // end of codes
 
     private static Dictionary<int, string> texts;
 
