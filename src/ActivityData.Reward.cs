@@ -31,15 +31,23 @@ public partial class ActivityData
 
     public LTAwardStatus GetLoginGiftStatus(int day)
     {
-        if (loginGiftReceived.Contains(day))
+        return GetDayGiftStatus(loginGiftReceived, loginGiftDay, day);
+    }
+
+    /// <summary>
+    /// A day's gift of a daily gift activity, by the days claimed and today's day (both from 1).
+    /// </summary>
+    public static LTAwardStatus GetDayGiftStatus(List<int> received, int today, int day)
+    {
+        if (received.Contains(day))
         {
             return LTAwardStatus.RECEIVED;
         }
-        if (day > loginGiftDay)
+        if (day > today)
         {
             return LTAwardStatus.NOT_OPEN;
         }
-        return day == loginGiftDay ? LTAwardStatus.CAN_RECEIVE : LTAwardStatus.TIME_OUT;
+        return day == today ? LTAwardStatus.CAN_RECEIVE : LTAwardStatus.TIME_OUT;
     }
 
     /// <summary>

@@ -9,13 +9,11 @@ public class BaseObject : MonoBehaviour
     public BaseRoleConfig BaseRoleConfig;
     public bool IsLoadOver;
 
+    private Animation modelAnimation;
+
     public Animation Animation
     {
-        get
-        {
-            Transform model = transform.Find("model");
-            return model == null ? null : model.GetComponent<Animation>();
-        }
+        get { return modelAnimation; }
     }
 
     public Transform Transform
@@ -51,6 +49,7 @@ public class BaseObject : MonoBehaviour
         BaseRoleConfig = Global.appearance_mgr.GetReference(apprId);
         GameObject model = new GameObject("model", typeof(Animation));
         model.transform.parent = transform;
+        modelAnimation = model.GetComponent<Animation>();
         IsLoadOver = true;
         return model;
     }

@@ -45,15 +45,7 @@ public partial class MainPlayer
 
     public LTAwardStatus GetOSGDayGiftStatus(int day)
     {
-        if (osgReceived.Contains(day))
-        {
-            return LTAwardStatus.RECEIVED;
-        }
-        if (day > OSGPassDay)
-        {
-            return LTAwardStatus.NOT_OPEN;
-        }
-        return day == OSGPassDay ? LTAwardStatus.CAN_RECEIVE : LTAwardStatus.TIME_OUT;
+        return ActivityData.GetDayGiftStatus(osgReceived, OSGPassDay, day);
     }
 
     public bool CanGetOpenServerGift(int day)
