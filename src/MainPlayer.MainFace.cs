@@ -196,6 +196,7 @@ public partial class MainPlayer
             Instance.resist_enemy_festival_map_id = (int)places["resist_enemy_festival"][0];
             Instance.resist_enemy_festival_pos_x = (int)places["resist_enemy_festival"][1];
             Instance.resist_enemy_festival_pos_y = (int)places["resist_enemy_festival"][2];
+            ActivityManager.ScheduleChanged();
         });
         MessageHandlers.Register("Buff", m =>
         {

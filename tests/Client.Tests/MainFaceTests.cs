@@ -344,6 +344,9 @@ public class MainFaceTests
         Assert.Equal(new[] { Global.config.country.wei_map.ToString(), "120", "80" }, new[] { "map", "x", "z" }.Select(k => Game.Field(Game.Sent("MoveTo")[0], k)));
         Face.OnOpenResistEnemy();
         Game.Until(() => Game.Sent("MoveTo").Count == 2);
+        Assert.False(Face.ButtonCrossServer.activeSelf);
+        Game.Push("{'id':'Events','open':{'cross':true},'places':{'heavenly_luck':[2,120,80],'resist_enemy':[2,60,60],'resist_enemy_festival':[2,60,60]}}");
+        Assert.True(Face.ButtonCrossServer.activeSelf);
 
         Enter(50);
         Assert.True(Face.ButtonExitDungeon.activeSelf && Face.BtnRecord.activeSelf);
