@@ -65,6 +65,22 @@ public static class FuncOpenDefine
     }
 
     /// <summary>
+    /// As the player logs in, the functions the player's level and camp have reached are open,
+    /// without announcing them; CheckAllCanOpen then announces only what opens after.
+    /// </summary>
+    public static void LoadOpened()
+    {
+        opened.Clear();
+        foreach (FuncOpenConfig func in Funcs)
+        {
+            if (MainPlayer.Instance.Level >= func.level && (!func.camp || CampType.IsPlayerCamp(MainPlayer.Instance.Camp)))
+            {
+                opened.Add(func.id);
+            }
+        }
+    }
+
+    /// <summary>
     /// Opens the functions the player's level has reached.
     /// </summary>
     public static void CheckAllCanOpen()

@@ -90,8 +90,15 @@ public class GameMessgeUI : MonoBehaviour
         ui.promptEnd = Show(ui.promptLabel, text, seconds);
     }
 
+    /// <summary>
+    /// The prompt of a result code; a code that is OK shows nothing.
+    /// </summary>
     public static void ShowPrompt(int code, bool append = false, int offsetY = 0, int fontSize = 40, float seconds = 1.5f)
     {
+        if (ErrorCodes.IsOK(code))
+        {
+            return;
+        }
         ShowPrompt(ErrorCodes.GetText(code), append, offsetY, fontSize, seconds);
     }
 

@@ -47,6 +47,8 @@ public abstract class LoginStrategy
             Global.server_announced.servers = MessageHandlers.Read<System.Collections.Generic.List<int>>(m, "announced");
         }
         MainPlayer.Instance.Load(m["player"]);
+        FuncOpenDefine.LoadOpened();
+        MianFaceUI.NeedDisplayServerAnnounced = true;
         GamePL.platform.PlayerLogin();
         GameManager.EnterGame((int)m["map"]);
     }

@@ -475,10 +475,8 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
 
         OnDetailUIAfterLoadLevel();
 
-        MapName.text = World.currentMap.Name;
         // 是否主界面开启,专属窗口界面开启无需开启主界面
         fullscreenUI.SetActive(false);
-        setRadarInfo();
 
         SetJoyBoxCollider();
         ChangeHorse();
@@ -2605,6 +2603,8 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
     public void OnDetailUIAfterLoadLevel()
     {
         DungeonGoalObject.SetActive(false);
+        MapName.text = World.currentMap.Name;
+        setRadarInfo();
 
         setActiveByMapType();
         UpdateSkillCtrl();

@@ -20,7 +20,10 @@ public static class MiscDungeon
     public static bool IsBattleField(int mapId) { return IsKind(mapId, "battlefield"); }
     public static bool IsOfflineArena(int mapId) { return IsKind(mapId, "offline_arena"); }
     public static bool IsCrossBattle(int mapId) { return IsKind(mapId, "cross_battle"); }
-    public static bool IsCrossBattleMatch(int mapId) { return IsKind(mapId, "cross_battle_match"); }
+    /// <summary>
+    /// A cross-server match map: the battle's or the 3v3 battle's.
+    /// </summary>
+    public static bool IsCrossBattleMatch(int mapId) { return IsKind(mapId, "cross_battle_match") || MiscCross3V3Proxy.IsMatchMap(mapId); }
     public static bool IsRidingDungeon(int mapId) { return MiscRidingProxy.IsRidingDungeon(mapId); }
     public static bool IsRoomEscape(int mapId) { return MiscRoomEscapeProxy.IsRoomEscapeDungeon(mapId); }
 

@@ -9,4 +9,12 @@ public class ServerAnnouncedUI : MonoBehaviour
     {
         return WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.ServerAnnouncedUI, true, true, true);
     }
+
+    /// <summary>
+    /// The window's close button.
+    /// </summary>
+    void Close()
+    {
+        gameObject.SetActive(false);
+    }
 }

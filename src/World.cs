@@ -105,7 +105,7 @@ public static class World
 
     /// <summary>
     /// Moves the main player to the map: the roles of the last map go, the player's own role
-    /// object is made again, the level loads and the main screen is made again for the map.
+    /// object is made again, the level loads and the main screen sets itself up for the map.
     /// </summary>
     public static void EnterMap(int mapId)
     {
@@ -127,8 +127,7 @@ public static class World
         Application.LoadLevel(mapId);
         if (MianFaceUI.instance_ != null)
         {
-            UnityEngine.Object.DestroyImmediate(MianFaceUI.instance_.gameObject);
-            MianFaceUI.CreateMianFace();
+            MianFaceUI.instance_.OnDetailUIAfterLoadLevel();
         }
     }
 

@@ -36,6 +36,9 @@ public static class Game
         new GameObject("MainCamera", typeof(Camera)).tag = "MainCamera";
         new GameObject("GameManager", typeof(GameManager));
         Until(() => GameManager.isInGame && MianFaceUI.instance_ != null);
+        // The login opens the server announcement shortly after; the player closes it.
+        Until(() => WindowControl.CheckWindowShow((int)WindowControl.Win_ID.ServerAnnouncedUI));
+        Send(UnityEngine.Object.FindObjectOfType<ServerAnnouncedUI>(), "Close");
         lock (Server.Received) Server.Received.Clear();
         Pump();
     }

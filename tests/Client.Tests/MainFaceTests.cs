@@ -196,6 +196,11 @@ public class MainFaceTests
         Assert.Equal(new[] { "[主线]讨伐山贼", "[主线]初入江湖", "[支线]商人的委托(完成)" }, Texts(Face.questTypes));
         Assert.Equal("击败山贼0/10", Face.quests[0].text);
         Game.Until(() => Game.Sent("RequestQuestTrace").Any(r => Game.Field(r, "quest") == "3"));
+        int traces = Game.Sent("RequestQuestTrace").Count;
+        Enter(2);
+        Assert.Equal(new[] { "[主线]讨伐山贼", "[主线]初入江湖", "[支线]商人的委托(完成)" }, Texts(Face.questTypes));
+        Game.Pump();
+        Assert.Equal(traces, Game.Sent("RequestQuestTrace").Count);
         Game.Push("{'id':'QuestStatus','quest':{'id':1,'completed':true,'desc':'','TraceIndex':0}}");
         Assert.Equal(new[] { "[主线]初入江湖(完成)", "找汉献帝提交任务" }, new[] { Face.questTypes[0].text, Face.quests[0].text });
         Game.Push("{'id':'QuestSubmit','quest':2}");
@@ -407,6 +412,8 @@ public class MainFaceTests
         PushActivityUI exchange = UnityEngine.Object.FindObjectsOfType<PushActivityUI>().Single(p => p.GetActivityID() == 14);
         Assert.Equal("限时兑换", exchange.nameLabel.text);
         Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<PushActivityUI>(), p => p.GetActivityID() == 13);
+        Enter(2);
+        Assert.Same(exchange, UnityEngine.Object.FindObjectsOfType<PushActivityUI>().Single(p => p.GetActivityID() == 14));
         Game.Send(exchange, "OnClick");
         Assert.True(WindowControl.CheckWindowShow(144));
         Game.NoErrors();
@@ -494,6 +501,9 @@ public class MainFaceTests
         Assert.False(Face.CrossBattleMatchIcon.gameObject.activeSelf);
         Assert.True(Face.CrossBattleMatchingLabel.gameObject.activeSelf);
         Game.Until(() => Game.Sent("CrossBattleMatchRequest").Count == 1);
+        Enter(63);
+        Assert.True(Face.CrossBattleObject.activeSelf && Face.BtnRecord.activeSelf);
+        Game.Until(() => Face.CrossBattleMatchIcon.gameObject.activeSelf);
 
         Game.Push("{'id':'RoomEscapeLevel','level':2}");
         Enter(30);
@@ -523,6 +533,7 @@ public class MainFaceTests
         Assert.True(Face.treasure_obj_.gameObject.activeSelf);
         Assert.Equal(2501, Face.treasure_obj_.RefId);
         Face.OnUseTreasureItem();
+        Assert.Equal(string.Empty, Game.Prompt);
         Game.Until(() => Game.Sent("UseItem").Count == 1);
         Assert.Equal("14", Game.Field(Game.Sent("UseItem")[0], "sn"));
         MianFaceUI.TreasureShortKeyEnd();
@@ -547,6 +558,8 @@ public class MainFaceTests
         Assert.True(Face.EscortBtn.activeSelf);
         Game.Push("{'id':'GroupInvite','groups':['虎豹骑']}");
         Assert.True(Face.GroupInviteListButton.activeSelf);
+        Enter(2);
+        Assert.True(Face.EscortBtn.activeSelf && Face.GroupInviteListButton.activeSelf);
         Game.Push("{'id':'Group','group':5}");
         Assert.False(Face.GroupInviteListButton.activeSelf);
         Game.NoErrors();
@@ -556,6 +569,7 @@ public class MainFaceTests
     public void BannersTipsRadarEffectsNewSystemAndAnnouncement()
     {
         Game.Start();
+        Assert.Equal("翅膀", Face.Systemname_.text);
         Game.Push("{'id':'BagAdd','item':{'sn':40,'refid':1001,'count':3},'add':3,'log':0}");
         Assert.EndsWith("x3" + MisTextColor.COLOR_END, Banner);
         Assert.StartsWith(Game.Text(ErrorCodes.ITEM_REWARED_ITEMS), Chat.Instance.Messages.Last());
@@ -596,10 +610,7 @@ public class MainFaceTests
         Enter(1);
         Game.Seconds(1.6f);
         Assert.True(UnityEngine.Object.FindObjectOfType<OfflineArena>().gameObject.activeSelf);
-        MianFaceUI.NeedDisplayServerAnnounced = true;
-        Enter(1);
-        Game.Seconds(1.6f);
-        Assert.True(UnityEngine.Object.FindObjectOfType<ServerAnnouncedUI>().gameObject.activeSelf);
+        Assert.False(WindowControl.CheckWindowShow((int)WindowControl.Win_ID.ServerAnnouncedUI));
         Assert.False(MianFaceUI.NeedDisplayServerAnnounced);
         Game.Push("{'id':'SlideBottle','open':true}");
         Game.Seconds(1.6f);
