@@ -1,6 +1,8 @@
 // Stand-in for the LB sign-in and pay SDK (a native plug-in, namespace _lbsdk). It answers as the
 // SDK's callbacks do, by a message to the object named "MsgLBObj" on a later frame: Login answers
 // OnLoginSuccess with a token; every payment answers OnPayFailed. It never reports a payment as made.
+// The platform's payment screen covers the game, so the application pauses and resumes around a
+// payment's answer.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -46,7 +48,12 @@ namespace _lbsdk
             queue.Clear();
             GameObject receiver = GameObject.Find("MsgLBObj");
             foreach (var call in due)
+            {
+                bool payment = call.Key == "OnPayFailed";
+                if (payment) Player.Pause(true);
                 if (receiver != null) receiver.SendMessage(call.Key, call.Value, SendMessageOptions.DontRequireReceiver);
+                if (payment) Player.Pause(false);
+            }
         }
     }
 }

@@ -34,7 +34,8 @@ namespace UnityEngine
                 ParameterInfo[] ps = m.GetParameters();
                 if (ps.Length == 0) { if (noArg == null) noArg = m; continue; }
                 Type pt = ps[0].ParameterType;
-                if (arg == null ? !pt.IsValueType : pt.IsInstanceOfType(arg)) return m;
+                // A number reaches an enum parameter of its underlying type, as reflection passes it.
+                if (arg == null ? !pt.IsValueType : pt.IsInstanceOfType(arg) || pt.IsEnum && Enum.GetUnderlyingType(pt) == arg.GetType()) return m;
             }
             if (noArg != null) return noArg;
             foreach (MethodInfo m in Candidates(type, name))

@@ -38,6 +38,9 @@ namespace UnityEngine
         /// <summary>Fields whose made child sits in a badge of its own, which the code shows and hides.</summary>
         public static readonly HashSet<string> Badged = new HashSet<string> { "MianFaceUI.mailLabel_", "TotalClientActivityIcon.Countlabel" };
 
+        /// <summary>Pop-ups that the prefab holds beside their owner, under the owner's parent, hidden until the code shows them.</summary>
+        public static readonly HashSet<string> Beside = new HashSet<string> { "SealedTip.dialogBoxSkyBook" };
+
         const int MaxDepth = 8;
 
         internal static GameObject Build(Type behaviour, string name)
@@ -79,8 +82,12 @@ namespace UnityEngine
                 if (IsObjectField(ft))
                 {
                     if (!Object.IsNull(current as Object)) continue;
-                    Component owner = Badged.Contains(f.DeclaringType.Name + "." + f.Name) ? Child(c, f.Name + "Badge").transform : c;
-                    f.SetValue(c, Make(owner, ft, f.Name));
+                    string key = f.DeclaringType.Name + "." + f.Name;
+                    Component owner = Badged.Contains(key) ? Child(c, f.Name + "Badge").transform
+                        : Beside.Contains(key) && c.transform.parent != null ? c.transform.parent : c;
+                    object made = Make(owner, ft, f.Name);
+                    f.SetValue(c, made);
+                    if (Beside.Contains(key) && made != null) (made as GameObject ?? ((Component)made).gameObject).SetActive(false);
                 }
                 else if (ft.IsArray && IsObjectField(ft.GetElementType()))
                 {

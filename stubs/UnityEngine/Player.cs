@@ -70,6 +70,17 @@ namespace UnityEngine
             for (float t = 0; t < seconds; t += 1f / 30f) RunFrame(1f / 30f);
         }
 
+        /// <summary>
+        /// The application is covered by another screen of the device, or comes back: OnApplicationPause
+        /// goes to the scene's active objects, as the engine sends it.
+        /// </summary>
+        public static void Pause(bool paused)
+        {
+            foreach (GameObject go in Objects())
+                if (go.activeInHierarchy)
+                    go.SendMessage("OnApplicationPause", paused, SendMessageOptions.DontRequireReceiver);
+        }
+
         /// <summary>Destroys every object of the scene and clears the loop's queues.</summary>
         public static void Reset()
         {

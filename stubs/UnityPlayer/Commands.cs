@@ -56,12 +56,13 @@ public class Commands
             if (path.StartsWith(root.name + "/"))
             {
                 Transform t = root.transform.Find(path.Substring(root.name.Length + 1));
-                if (t != null) return t.gameObject;
+                if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
             }
         }
+        // Objects of the same path (a panel loaded again) are told apart by being active.
         foreach (GameObject root in Player.Roots())
             foreach (Transform t in root.GetComponentsInChildren<Transform>())
-                if (PathOf(t).EndsWith("/" + path)) return t.gameObject;
+                if (PathOf(t) == path || PathOf(t).EndsWith("/" + path)) return t.gameObject;
         throw new ArgumentException("no active object " + path);
     }
 

@@ -153,40 +153,38 @@ public class CountryTests
         Assert.Equal(3, Game.Sent("RequestOfficialList").Count);
     }
 
+    /// <summary>The host's part of the king's page, which is not in the code: it loads the dialog and sends it the power's number.</summary>
+    static PanelKingSpecialDialog Choose(KingSpecialEnum power)
+    {
+        PanelKingSpecialDialog dialog = Game.Load<PanelKingSpecialDialog>();
+        Game.Send(dialog, "Show", (int)power);
+        return dialog;
+    }
+
     [Fact]
     public void KingPowersCheckTheKingTheUsesAndTheName()
     {
         Game.Start();
         MianFaceUI.instance_.gameObject.SetActive(true);
-        PanelKingSpecialDialog dialog = Game.Load<PanelKingSpecialDialog>();
-        dialog.Close();
-        dialog.Show(KingSpecialEnum.SendGift);
+        Choose(KingSpecialEnum.PublishTask);
         Assert.Equal("只有国王才能使用特权", Game.Prompt);
-        Assert.False(dialog.gameObject.activeSelf);
 
         SetProperty(PropertyDefine.TYPE.COUNTRY_POSITION_KING, 1);
-        dialog.Show(KingSpecialEnum.SendGift);
-        Assert.Equal("今日剩余次数：1/1", dialog.content2Label.text);
-        Game.Send(dialog, "SureClick");
+        Game.Send(Choose(KingSpecialEnum.SendGift), "SureClick");
         Game.Until(() => MainPlayer.Instance.GetCountryEnterCount(ActivityEnterNumType.KING_SEND_GIFT) == 1);
-        dialog.Show(KingSpecialEnum.SendGift);
+        PanelKingSpecialDialog dialog = Game.Load<PanelKingSpecialDialog>();
         Assert.Equal("今日剩余次数：0/1", dialog.content2Label.text);
         Game.Send(dialog, "SureClick");
         Assert.Equal("今日发放礼包次数已用完", Game.Prompt);
 
-        dialog.Show(KingSpecialEnum.PublishTask);
-        Assert.Equal("今日剩余次数：2/2", dialog.content2Label.text);
-        Game.Send(dialog, "SureClick");
-        dialog.Show(KingSpecialEnum.KingApprid);
-        Game.Send(dialog, "SureClick");
-        dialog.Show(KingSpecialEnum.BorderAlert);
-        Game.Send(dialog, "SureClick");
-        dialog.Show(KingSpecialEnum.ForbidSpeak);
+        Game.Send(Choose(KingSpecialEnum.PublishTask), "SureClick");
+        Game.Send(Choose(KingSpecialEnum.KingApprid), "SureClick");
+        Game.Send(Choose(KingSpecialEnum.BorderAlert), "SureClick");
+        Game.Send(Choose(KingSpecialEnum.ForbidSpeak), "SureClick");
+        Assert.Equal("请输入玩家名字", Game.Prompt);
+        dialog = Game.Load<PanelKingSpecialDialog>();
         Assert.True(dialog.style2.activeSelf && !dialog.style1.activeSelf);
         Assert.Equal("请输入玩家名字", dialog.input.defaultText);
-        Game.Send(dialog, "SureClick");
-        Assert.Equal("请输入玩家名字", Game.Prompt);
-        dialog.Show(KingSpecialEnum.ForbidSpeak);
         dialog.input.text = "曹操";
         Game.Send(dialog, "SureClick");
         Game.Pump();

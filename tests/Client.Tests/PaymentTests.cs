@@ -77,7 +77,10 @@ public class PaymentTests
         Game.Send(Game.Box, "OnFirstClick");
 
         Game.Send(view, "LBPayMyCard");
+        GameObject veil = UnityEngine.Object.FindObjectOfType<GameMessgeUI>().loading;
+        Assert.True(veil.activeSelf);
         Game.Until(() => Game.Box != null && Game.Box.textLabel.text == PayFailed);
+        Assert.False(veil.activeSelf);
         Assert.Equal(new[] { "0", "mycard" }, new[] { "amount", "channel" }.Select(k => Game.Field(Game.Sent("RequestOrderId")[1], k)));
         Assert.Equal(200, MainPlayer.Instance.amount);
         Assert.Equal(300, MainPlayer.Instance.vipValue);

@@ -26,7 +26,6 @@ public class SkyBookTests
     {
         Game.Start();
         SealedBookUI ui = Game.Open<SealedBookUI>(SealedBookUI.OpenUI());
-        ui.tip.dialogBoxSkyBook.transform.parent = ui.transform;   // the prefab holds the dialog beside the tip
         SealedTip tip = Press(ui.bagItems[0]);
         Assert.Equal("太平要术 Lv1", tip.nameLabel.text);
         string effect = HoldEffect.GetDisplayCaption(1);
@@ -56,10 +55,13 @@ public class SkyBookTests
         Assert.Single(Game.Sent("UnEquipSkyBook"));
 
         Game.Send(Press(ui.bagItems[0]), "OnSell");
+        Assert.True(tip.dialogBoxSkyBook.gameObject.activeInHierarchy && !tip.gameObject.activeSelf);
+        Game.Send(tip.dialogBoxSkyBook, "OnCancel");
+        Game.Send(Press(ui.bagItems[0]), "OnSell");
         Assert.Equal("确定以80银两出售太平要术吗？", tip.dialogBoxSkyBook.contentLabel.text);
         Game.Send(tip.dialogBoxSkyBook, "OnOK");
         Game.Until(() => MainPlayer.Instance.SkyBookBag[1].skybook == null);
-        Assert.Equal(new[] { "0", "1" }, new[] { "index", "other" }.Select(k => Game.Field(Game.Sent("SellSkyBook")[0], k)));
+        Assert.Equal(new[] { "0", "1" }, new[] { "index", "other" }.Select(k => Game.Field(Game.Sent("SellSkyBook").Single(), k)));
 
         Game.Send(Press(ui.bagItems[0]), "OnLockClick");
         Game.Until(() => MainPlayer.Instance.SkyBookBag[0].skybook.locked);
