@@ -48,6 +48,14 @@ public static class FuncOpenDefine
         }
     }
 
+    /// <summary>
+    /// Whether the player's level has reached the function and, for one that a camp opens, the player is in one.
+    /// </summary>
+    private static bool Reached(FuncOpenConfig func)
+    {
+        return MainPlayer.Instance.Level >= func.level && (!func.camp || CampType.IsPlayerCamp(MainPlayer.Instance.Camp));
+    }
+
     private static void Open(int id)
     {
         if (!opened.Add(id))
@@ -73,7 +81,7 @@ public static class FuncOpenDefine
         opened.Clear();
         foreach (FuncOpenConfig func in Funcs)
         {
-            if (MainPlayer.Instance.Level >= func.level && (!func.camp || CampType.IsPlayerCamp(MainPlayer.Instance.Camp)))
+            if (Reached(func))
             {
                 opened.Add(func.id);
             }
@@ -87,7 +95,7 @@ public static class FuncOpenDefine
     {
         foreach (FuncOpenConfig func in Funcs)
         {
-            if (!func.camp && MainPlayer.Instance.Level >= func.level)
+            if (!func.camp && Reached(func))
             {
                 Open(func.id);
             }
@@ -101,7 +109,7 @@ public static class FuncOpenDefine
     {
         foreach (FuncOpenConfig func in Funcs)
         {
-            if (func.camp && CampType.IsPlayerCamp(MainPlayer.Instance.Camp) && MainPlayer.Instance.Level >= func.level)
+            if (func.camp && Reached(func))
             {
                 Open(func.id);
             }
