@@ -112,8 +112,8 @@ public class ActivityDegreeItem : MonoBehaviour
             case 5:    //自动移动坐标
                 int mapId = int.Parse(strArray[1]);
                 // Coordinates are x and z on the ground plane; height is left to AutoMove.
-                float dx = float.Parse(strArray[2]);
-                float dz = float.Parse(strArray[3]);
+                float dx = float.Parse(strArray[2], System.Globalization.CultureInfo.InvariantCulture);
+                float dz = float.Parse(strArray[3], System.Globalization.CultureInfo.InvariantCulture);
 
                 AutoMove.Goto(dx, dz, mapId, false);
 

@@ -137,8 +137,8 @@ public class ActivityDegreeUI : MonoBehaviour
         // more options than that would index past Items.
         Items.Add(activityDegreeItem);
 
-        // Rows are built once in Awake; options only decides whether any are built, and a null
-        // result leaves Items empty for the window's lifetime.
+        // Rows are built once, in Awake or, when the day options were missing then, on the first
+        // list update that has options.
         for (int i = 1; i < 22; i++)
         {
             ActivityDegreeItem item = CreateItem();
@@ -199,6 +199,10 @@ public class ActivityDegreeUI : MonoBehaviour
         if (options == null)
         {
             return;
+        }
+        if (Items.Count == 0)
+        {
+            ShowList();
         }
         ActivityDegreeItem item;
         ActiveOption op;

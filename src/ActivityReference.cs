@@ -66,6 +66,18 @@ public class ActivityReference : PropDefine
         {
             begin = new DateTime(now.Year, BeginMonth, BeginDay, BeginHour, BeginMinute, 0);
             end = new DateTime(now.Year, EndMonth, EndDay, EndHour, EndMinute, 0);
+            // A window that ends in an earlier month crosses the new year.
+            if (end < begin)
+            {
+                if (now < end)
+                {
+                    begin = begin.AddYears(-1);
+                }
+                else
+                {
+                    end = end.AddYears(1);
+                }
+            }
             return;
         }
         begin = now.Date.AddHours(BeginHour).AddMinutes(BeginMinute);

@@ -71,6 +71,8 @@ public class CandidateItem : MonoBehaviour
                 selectedCandidate.Selected = false;
             if (_selected)
                 selectedCandidate = this;
+            else if (selectedCandidate == this)
+                selectedCandidate = null;
 
             border.gameObject.SetActive(_selected);            
         }

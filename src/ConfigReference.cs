@@ -482,12 +482,8 @@ public class ProductReference : PropDefine
     public short Version;
     [Editor("版本类型,60", "EditionType")]
     public short EditionType;
-    /// <summary>
-    /// ProductTime is in milliseconds but stored as short, so any value above 32767 ms (about 32.7
-    /// seconds) fails to parse and loads as 0.
-    /// </summary>
     [Editor("制造时间(毫秒),60")]
-    public short ProductTime;
+    public int ProductTime;
     [Editor("角色等级,60")]
     public short RoleLevel;
     [Editor("物品ID, 130","Item")]
@@ -526,7 +522,7 @@ public class ProductReference : PropDefine
             int.TryParse(resource_reader.GetValueByCol("ID"), out ID);
             Name = resource_reader.GetValueByCol("Name");
             short.TryParse(resource_reader.GetValueByCol("EditionType"), out EditionType);
-            short.TryParse(resource_reader.GetValueByCol("ProductTime"), out ProductTime);
+            int.TryParse(resource_reader.GetValueByCol("ProductTime"), out ProductTime);
             short.TryParse(resource_reader.GetValueByCol("RoleLevel"), out RoleLevel);
             int.TryParse(resource_reader.GetValueByCol("itemID"), out itemID);
             // IsCompound and IsConversion are read separately, so a row may set both or neither.

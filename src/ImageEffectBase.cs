@@ -42,8 +42,14 @@ public class ImageEffectBase : MonoBehaviour
 
     protected virtual void OnDisable()
     {
-        // Frees the hidden material; the next access to material creates a new one.
+        // Frees the hidden material; the next access to material creates a new one. Outside play
+        // mode (ExecuteInEditMode) only DestroyImmediate frees it.
         if (m_Material)
-            Destroy(m_Material);
+        {
+            if (Application.isPlaying)
+                Destroy(m_Material);
+            else
+                DestroyImmediate(m_Material);
+        }
     }
 }

@@ -37,18 +37,28 @@ public class LoginTLGiftUI : MonoBehaviour
     {
         instance = this;
         ActivityData.OnRcvdTLLoginGiftCB += OnRcvd;
-        // Builds one cell per day of the activity window in the current server year, capped by
-        // config length and 100.
+        // Builds one cell per day of the activity window, capped by config length and 100.
         giftConfig = Global.config.logingift_config.items;
         DateTime start, end;
         int days = 0;
         ActivityReference act = Global.activity_mgr.GetReference(ActivityType.ACT_LOGIN_GIFT);
         try
         {
-            // Both dates use the server's current year, so a window whose end month precedes its
-            // begin month yields end < start and zero days.
+            // Both dates start in the server's current year; a window whose end month precedes its
+            // begin month crosses the new year, so it began last year if it hasn't ended this year.
             start = new DateTime(XYTime.ServerTime.Year, act.BeginMonth, act.BeginDay, 0, 0, 0);
             end = new DateTime(XYTime.ServerTime.Year, act.EndMonth, act.EndDay, 0, 0, 0);
+            if (end < start)
+            {
+                if (XYTime.ServerTime < end.AddDays(1))
+                {
+                    start = start.AddYears(-1);
+                }
+                else
+                {
+                    end = end.AddYears(1);
+                }
+            }
             if (end >= start)
             {
                 // Inclusive day count, e.g. 1 Mar to 7 Mar gives 7 cells.
@@ -145,9 +155,11 @@ public class LoginTLGiftUI : MonoBehaviour
         // Stored so a claim attempted after the server day changes can be detected in OnReceive.
         lastSelectedTime = XYTime.ServerTime;
         lblTips.text = item.comment;
-        // Assumes the selected index has a cell; a config longer than the built cell list would
-        // fail here.
-        dragPanel.RestrictSpecifyObject(daysItem[selectID].transform, 9f);
+        // A day past the built cells (a window shorter than the config) has no cell to scroll to.
+        if (selectID < daysItem.Count)
+        {
+            dragPanel.RestrictSpecifyObject(daysItem[selectID].transform, 9f);
+        }
     }
 
 	void OnReceive () 

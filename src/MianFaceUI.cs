@@ -1023,8 +1023,8 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
                 if (p2 != null)
                     j = p2.TraceIndex;
 
-                // Sorts descending by trace index, so higher indexes come first in the tracker.
-                return j.CompareTo(i);
+                // Sorts by trace index, so slot one comes first in the tracker.
+                return i.CompareTo(j);
             }));
 
         for (int i = 0; i < list.Count; i++)
@@ -1451,8 +1451,9 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
                  MpBlood.gameObject.SetActive(scale.x >= 0.01f);
 	
                  // Percent is truncated integer math, e.g. Hp 149 of MaxHp 1000 gives 14, so the
-                 // 15% auto-bottle test passes and the 20% low-HP warning is on.
-                 int curHPPercent = (MainPlayer.Instance.Hp * 100) / MainPlayer.Instance.MaxHp;
+                 // 15% auto-bottle test passes and the 20% low-HP warning is on. With no max HP yet
+                 // the player counts as full.
+                 int curHPPercent = (MainPlayer.Instance.MaxHp == 0) ? 100 : (int)((long)MainPlayer.Instance.Hp * 100 / MainPlayer.Instance.MaxHp);
                  isInLowHp = curHPPercent <= 20 && MainPlayer.Instance.Hp != 0;
                  if (AddHpBtn .activeInHierarchy)
                  {

@@ -59,6 +59,11 @@ class MonthSignListItem : MonoBehaviour
             }
             CountLabel.text = GlobalFun.CountFormat(rewardConfig.item_count);
             DayLabel.text = string.Empty;
+
+            if (dark != null && dark.gameObject.activeSelf)
+            {
+                dark.gameObject.SetActive(false);
+            }
         }
 
         // Latched from the first non-zero sign count seen; later calls do not overwrite it.

@@ -73,10 +73,11 @@ public class ReliveDialogImmediate : MonoBehaviour {
 		{
 			lblReliveTime.text = ErrorCodes.GetTextFormat(ErrorCodes.RELIVE_DIALOG_IMMEDIATE_TIME, reliveCD.remainSecond); 
 		}
-		else
+		else if(reliveCD != null)
 		{
-			// 普通复活
+			// 普通复活, once: the countdown is dropped until the dialog is set up again.
 			ReliveNormal();
+			reliveCD = null;
 		}
 	}
 	

@@ -20,7 +20,7 @@ public class Setting
 	public static bool Pause = false;
 	public static float SoundVolume = 0.5f;
     public static bool SoundPause = false;
-	public static int QualityLevel = Low;
+	public static int QualityLevel = QualityLevelLow;
 	public static bool HideAllPlayer = false;
 	private	static ClientSetting clientsetting = null;
 	

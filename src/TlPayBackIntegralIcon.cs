@@ -63,9 +63,9 @@ class TlPayBackIntegralIcon : RewardType {
 
         for (int i = 0; i < config.config.Length; i++)
         {
-            // Strictly greater than the need value, and claimed tiers are not checked, so the glow
+            // Reaching the need value lights the glow; claimed tiers are not checked, so the glow
             // can stay on after a claim.
-            if (MainPlayer.Instance.TLPayBackIntegral > config.config[i].need_value)
+            if (MainPlayer.Instance.TLPayBackIntegral >= config.config[i].need_value)
             {
                 nimbusMark.SetActive(true);
                 break;

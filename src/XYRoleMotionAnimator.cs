@@ -244,7 +244,10 @@ public class XYRoleMotionAnimator : MonoBehaviour
 		OnPlaySlowAniEvent -= SetAniSpeed;
 		if (ro_)
 		{
-			RemoveAllAnimations();
+			if (ro_.Animation)
+			{
+				RemoveAllAnimations();
+			}
 
 			if (ro_.cr != null)
 			{

@@ -77,7 +77,7 @@ public class CoreTests
         FreshScene();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
         Setting.LoadSetting();
-        Assert.Equal(Setting.Low, Setting.QualityLevel);
+        Assert.Equal(Setting.QualityLevelLow, Setting.QualityLevel);
 
         Setting.QualityLevel = Setting.QualityLevelLow;
         Setting.Volume = 0.25f;

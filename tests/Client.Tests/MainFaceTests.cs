@@ -86,6 +86,8 @@ public class MainFaceTests
         Property(1, 2, 150);
         Assert.Equal("150/1000", Face.Hp.text);
         Assert.True(Face.LowHpPrompt.gameObject.activeSelf);
+        Property(1, 3, 0);
+        Assert.Equal("150/0", Face.Hp.text);
         Property(1, 12, 3500);
         Assert.Equal("3500 +500", UnityEngine.Object.FindObjectOfType<GameMessgeUI>().fightValueLabel.text);
 

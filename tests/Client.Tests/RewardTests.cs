@@ -48,6 +48,21 @@ public class RewardTests
         Assert.Equal("3", Game.Field(Game.Sent("RcvTLLoginGift").Single(), "day"));
         Assert.Equal("yilingqu", days[2].spStatus.spriteName);
         Game.NoErrors();
+
+        // A window across the new year, shorter than the days the server has counted.
+        Game.Start();
+        ActivityReference act = Global.activity_mgr.GetReference(ActivityType.ACT_LOGIN_GIFT);
+        act.BeginMonth = 12;
+        act.BeginDay = 31;
+        act.EndMonth = 1;
+        act.EndDay = 1;
+        LoginTLGiftUI.OpenUI();
+        ui = UnityEngine.Object.FindObjectOfType<LoginTLGiftUI>();
+        days = ui.grid.GetComponentsInChildren<LoginTLGiftItem>();
+        Assert.Equal(2, days.Length);
+        Assert.Equal(new[] { "T_0", "T_1", "T_0", "T_1" }, new[] { days[1].dateItem.spMonth_1, days[1].dateItem.spMonth_2, days[1].dateItem.spDay_1, days[1].dateItem.spDay_2 }.Select(s => s.spriteName));
+        Assert.Equal("第3天的礼物", ui.lblTips.text);
+        Game.NoErrors();
     }
 
     [Fact]
