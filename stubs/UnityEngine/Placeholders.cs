@@ -83,11 +83,12 @@ namespace UnityEngine
                 {
                     if (!Object.IsNull(current as Object)) continue;
                     string key = f.DeclaringType.Name + "." + f.Name;
+                    bool beside = Beside.Contains(key);
                     Component owner = Badged.Contains(key) ? Child(c, f.Name + "Badge").transform
-                        : Beside.Contains(key) && c.transform.parent != null ? c.transform.parent : c;
+                        : beside && c.transform.parent != null ? c.transform.parent : c;
                     object made = Make(owner, ft, f.Name);
                     f.SetValue(c, made);
-                    if (Beside.Contains(key) && made != null) (made as GameObject ?? ((Component)made).gameObject).SetActive(false);
+                    if (beside && made != null) (made as GameObject ?? ((Component)made).gameObject).SetActive(false);
                 }
                 else if (ft.IsArray && IsObjectField(ft.GetElementType()))
                 {
