@@ -24,7 +24,7 @@ public class ActivityDegreeUI : MonoBehaviour
     /// Sized to the number of reward tiers; ShowStepDegree walks this length, so awardBoxs and the
     /// reward thresholds must have at least as many entries.
     /// </summary>
-    public UILabel[] degreeConfig = new UILabel[(int)ActiveObject.kcmax];
+    public UILabel[] degreeConfig = new UILabel[ActiveObject.kcmax];
 
     public UILabel AwardTitleLabel;
     public UILabel AwardCaptionLabel;
@@ -340,7 +340,7 @@ public class ActivityDegreeUI : MonoBehaviour
             // Assumes awardBoxs and the threshold array both have at least degreeConfig.Length
             // entries.
             DegreeAwardBox box = awardBoxs[i];
-            box.SetNeedDegree((int)neededDegrees[i]);
+            box.SetNeedDegree(neededDegrees[i]);
         }
     }
 

@@ -3,5 +3,5 @@
 /// </summary>
 public enum CommonWindow
 {
-    SelectCampUI = (int)WindowControl.Win_ID.SelectCampUI,
+    SelectCampUI = WindowControl.Win_ID.SelectCampUI,
 }

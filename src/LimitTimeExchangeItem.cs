@@ -80,7 +80,7 @@ class LimitTimeExchangeItem : MonoBehaviour, IUIEntry
         {
             // Rows are stacked manually 250 units apart rather than by a grid, e.g. row 3 sits 750
             // below the template position.
-            GameObject go = NGUITools.AddChild(ListContainterObject, ListItemTemplate) as GameObject;
+            GameObject go = NGUITools.AddChild(ListContainterObject, ListItemTemplate);
 
             LimitTimeExchangeItemListItem b = go.GetComponent<LimitTimeExchangeItemListItem>();
 

@@ -171,7 +171,7 @@ public partial class MainPlayer
             Fire(MailHavenoReadMailEvent, Instance.mail_unreadcount);
         });
         MessageHandlers.Register("VipCardUse", m => Fire(vipCardUseEvent, (string)m["name"]));
-        MessageHandlers.Register("VipExpire", m => Instance.vipAboutToExpired = (long)(int)m["seconds"]);
+        MessageHandlers.Register("VipExpire", m => Instance.vipAboutToExpired = (int)m["seconds"]);
         MessageHandlers.Register("TurnSoul", m => Fire(OnEvent_TurnSoul, (bool)m["turn"]));
         MessageHandlers.Register("SlideBottle", m => Fire(OnSlideBottleEvent, (bool)m["open"]));
         MessageHandlers.Register("CrossBattle", m =>

@@ -887,7 +887,7 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
     {
         if ((FuncOpenDefine.IsOpen((int)FuncOpenDefine.FuncDefine.SOUL_EVOLVE)) && MainPlayer.Instance.MainSoul != null && !MainPlayer.Instance.IsGuideFlagSet(MainPlayer.GUIDE_FLAG_IS_SOUU)
             && World.IsCity() && !NoviceGuideUI.IsDoNoviceGuideOrFuncOpen()
-            && MainPlayer.Instance.BagGetItemByIK3((int)(int)MainPlayerBagBase.IK3.SOUL_IK3) != null)
+            && MainPlayer.Instance.BagGetItemByIK3((int)MainPlayerBagBase.IK3.SOUL_IK3) != null)
         {
             NoviceGuideUI.SetNoviceAction(21);          //do the novice guide
 
@@ -1514,7 +1514,7 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
                  break;
              case (int)PropertyDefine.TYPE.MONTH_CARD_SCORE:
                  // The change is a plain difference; a loss shows with its minus sign.
-                 int ret = (int)MainPlayer.Instance.MonthCardScore - (int)oldValue;
+                 int ret = MainPlayer.Instance.MonthCardScore - (int)oldValue;
                  string strScore = null;
                  if (ret > 0)
                  {
@@ -1685,7 +1685,7 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
     {
         if (selectcr_ != null)
         {
-        	MainPlayer.Instance.SendAddRelationMsg(selectcr_.Sn, selectcr_.Name, (int)RelationDefine.RELATION_FRIEND);
+        	MainPlayer.Instance.SendAddRelationMsg(selectcr_.Sn, selectcr_.Name, RelationDefine.RELATION_FRIEND);
         }
         
         HidePlayerMenuOperate();
@@ -3015,10 +3015,10 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
         {
             switch (MainPlayer.Instance.Camp)
             {
-                case 0 : mapid = (int)MiscCountryProxy.CountryChangeAan.WeiMapId ; break;
-                case 1 : mapid = (int)MiscCountryProxy.CountryChangeAan.ShuMapId ; break;
-                case 2 : mapid = (int)MiscCountryProxy.CountryChangeAan.WuMapId ; break;
-                default: mapid = (int)MiscCountryProxy.CountryChangeAan.WeiMapId ; break;
+                case 0 : mapid = MiscCountryProxy.CountryChangeAan.WeiMapId ; break;
+                case 1 : mapid = MiscCountryProxy.CountryChangeAan.ShuMapId ; break;
+                case 2 : mapid = MiscCountryProxy.CountryChangeAan.WuMapId ; break;
+                default: mapid = MiscCountryProxy.CountryChangeAan.WeiMapId ; break;
             }
         }
         MapReference mp = Global.mapr_mgr.GetReference(mapid);
@@ -3626,7 +3626,7 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
             Destroy(BecomeKingEffect);
             BecomeKingEffect = null;
         }
-		XYSingleAssetLoader.AsyncLoad("res/effect/go_ui_eff_yuxi.go", OnEffectLoad, (int)1);
+		XYSingleAssetLoader.AsyncLoad("res/effect/go_ui_eff_yuxi.go", OnEffectLoad, 1);
     }
 
     public void PlayKingLandedEffect()
@@ -3636,7 +3636,7 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
             Destroy(KingLandedEffect);
             KingLandedEffect = null;
         }
-		XYSingleAssetLoader.AsyncLoad("res/effect/go_ui_eff_yanhua.go", OnEffectLoad, (int)2);
+		XYSingleAssetLoader.AsyncLoad("res/effect/go_ui_eff_yanhua.go", OnEffectLoad, 2);
     }
 
     public void PlayKingSpecialEffect()
@@ -3648,7 +3648,7 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
                 Destroy(KingSpecialEffect);
                 KingSpecialEffect = null;
             }
-			XYSingleAssetLoader.AsyncLoad("res/effect/go_ui_eff_038.go", OnEffectLoad, (int)3);
+			XYSingleAssetLoader.AsyncLoad("res/effect/go_ui_eff_038.go", OnEffectLoad, 3);
         }
     }
 

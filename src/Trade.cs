@@ -3,17 +3,17 @@
 /// </summary>
 public class EchoInviteType
 {
-    public const byte Trade = (byte)1;
-    public const byte Team = (byte)2;
-    public const byte Group = (byte)3;
-    public const byte PVP = (byte)4;
-    public const byte InviteGroupLeague = (byte)5;
-    public const byte ApplyGroupLeague = (byte)6;//添加申请帮派（联盟）
+    public const byte Trade = 1;
+    public const byte Team = 2;
+    public const byte Group = 3;
+    public const byte PVP = 4;
+    public const byte InviteGroupLeague = 5;
+    public const byte ApplyGroupLeague = 6;//添加申请帮派（联盟）
 }
 public class EchoInvite
 {
-    public const byte ALLOW = (byte)1;
-    public const byte REFUSE = (byte)2;
+    public const byte ALLOW = 1;
+    public const byte REFUSE = 2;
 }
 /// <summary>
 /// 交易状态

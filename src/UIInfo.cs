@@ -3,6 +3,6 @@
 /// </summary>
 public enum UIInfo
 {
-    ServerOpenGiftUI = (int)WindowControl.Win_ID.ServerOpenGiftUI,
-    RoomEscapeUI = (int)WindowControl.Win_ID.RoomEscapeUI,
+    ServerOpenGiftUI = WindowControl.Win_ID.ServerOpenGiftUI,
+    RoomEscapeUI = WindowControl.Win_ID.RoomEscapeUI,
 }

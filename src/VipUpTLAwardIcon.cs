@@ -17,7 +17,7 @@ public class VipUpTLAwardIcon : RewardType
         MainPlayer.actionRcvVipUpTLAward += UpdateInfo;
         // The handler is registered for the VIP property only, and the type check below filters
         // other calls too.
-        MainPlayer.Instance.RegBasePropertyHandler(OnBasePropertyChanged, (int)ClientRole.BASE_ROLE_VIP);
+        MainPlayer.Instance.RegBasePropertyHandler(OnBasePropertyChanged, ClientRole.BASE_ROLE_VIP);
     }
 
 	// Use this for initialization
@@ -31,7 +31,7 @@ public class VipUpTLAwardIcon : RewardType
         ActivityManager.OnEvent_ActivityOpen -= PushActivityEvent;
         ActivityManager.OnEvent_ActivityClose -= PushActivityEvent;
         MainPlayer.actionRcvVipUpTLAward -= UpdateInfo;
-        MainPlayer.Instance.UnregBasePropertyHandler(OnBasePropertyChanged, (int)ClientRole.BASE_ROLE_VIP);
+        MainPlayer.Instance.UnregBasePropertyHandler(OnBasePropertyChanged, ClientRole.BASE_ROLE_VIP);
     }
 
     void PushActivityEvent(ActivityReference Ar, int cdRemain)
@@ -47,7 +47,7 @@ public class VipUpTLAwardIcon : RewardType
 
     void OnBasePropertyChanged(ClientRole role, int type, object value)
     {
-        if (type == (int)ClientRole.BASE_ROLE_VIP)
+        if (type == ClientRole.BASE_ROLE_VIP)
         {
             UpdateInfo();
         }

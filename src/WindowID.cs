@@ -3,6 +3,6 @@
 /// </summary>
 public enum WindowID
 {
-    WindowID_Login_TL_Gift = (int)WindowControl.Win_ID.LoginTLGiftUI,
-    WindowID_LuckRedEnvelope = (int)WindowControl.Win_ID.LuckRedEnvelopeUI,
+    WindowID_Login_TL_Gift = WindowControl.Win_ID.LoginTLGiftUI,
+    WindowID_LuckRedEnvelope = WindowControl.Win_ID.LuckRedEnvelopeUI,
 }

@@ -13,7 +13,7 @@ public static class NGUITools
 
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = (GameObject)Object.Instantiate(prefab);
+        GameObject go = Object.Instantiate(prefab);
         Attach(parent, go);
         return go;
     }

@@ -142,7 +142,7 @@ namespace UnityEngine
             if (s == null || !s.StartsWith("@")) return value;
             object found = s.Length == 1 ? owner.gameObject : owner.GetType().GetField(s.Substring(1)).GetValue(owner);
             GameObject go = found as GameObject ?? (found as Component).gameObject;
-            return type == typeof(GameObject) ? (object)go : type == typeof(Transform) ? go.transform : go.GetComponent(type);
+            return type == typeof(GameObject) ? go : type == typeof(Transform) ? go.transform : go.GetComponent(type);
         }
 
         static bool IsObjectField(Type t) { return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t); }

@@ -135,7 +135,7 @@ public class Commands
     {
         GameObject asset = (GameObject)Resources.Load(prefab);
         GameObject root = GameObject.Find("UIRoot");
-        GameObject go = root != null ? NGUITools.AddChild(root, asset) : (GameObject)UnityEngine.Object.Instantiate(asset);
+        GameObject go = root != null ? NGUITools.AddChild(root, asset) : UnityEngine.Object.Instantiate(asset);
         Console.WriteLine("loaded " + PathOf(go.transform));
     }
 

@@ -89,7 +89,7 @@ public class ActivityTests
         Game.Push("{'id':'ActEnterCount','activity':19,'count':3}");
         ActivityUIOpener.GotoActivityByID(56);
         Assert.True(WindowControl.CheckWindowShow(139));
-        ActivityUIOpener.GotoActivityByID(ActivityDefine.ROOM_ESCAPE);
+        ActivityUIOpener.GotoActivityByID((int)ActivityDefine.ROOM_ESCAPE);
         Assert.Equal(Game.Text(ErrorCodes.OFFLINE_ARENA_NO_COUNT), Game.Prompt);
         Assert.Null(Object.FindObjectOfType<RoomEscapeUI>());
         ActivityUIOpener.GotoActivityByID(999);

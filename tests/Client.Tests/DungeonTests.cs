@@ -119,7 +119,7 @@ public class DungeonTests
     public void RoomEscapeShowsTheLevelsEntersSweepsAndRanks()
     {
         Game.Start();
-        ActivityUIOpener.GotoActivityByID(ActivityDefine.ROOM_ESCAPE);
+        ActivityUIOpener.GotoActivityByID((int)ActivityDefine.ROOM_ESCAPE);
         RoomEscapeUI ui = Object.FindObjectOfType<RoomEscapeUI>();
         Assert.NotNull(ui);
         Assert.Equal("剩余次数：2", ui.lblTimesRemain.text);
@@ -141,7 +141,7 @@ public class DungeonTests
         Assert.Equal("level_open", ui.levels[3].stateSprite.spriteName);
         Game.Send(ui, "OnBtnEnter");
         Game.Until(() => World.currentMapRefid == MiscRoomEscapeProxy.MapID());
-        Game.Push("{'id':'ActEnterCount','activity':" + ActivityDefine.ROOM_ESCAPE + ",'count':3}");
+        Game.Push("{'id':'ActEnterCount','activity':" + (int)ActivityDefine.ROOM_ESCAPE + ",'count':3}");
         Assert.Equal("剩余次数：0", ui.lblTimesRemain.text);
         Game.Send(ui, "OnBtnEnter");
         Assert.Equal(Game.Text(ErrorCodes.OFFLINE_ARENA_NO_COUNT), Game.Prompt);
