@@ -37,7 +37,7 @@ public class ActivityDegreeUI : MonoBehaviour
 
     public static void ShowUI()
     {
-        WindowControl.ShowWindowWithCheckCoExist(99,
+        WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.ActivityDegreeUI,
             true, true, true);
     }
 

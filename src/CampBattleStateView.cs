@@ -44,14 +44,14 @@ public class CampBattleStateView : MonoBehaviour {
     public GameObject ContainerObj;
 
     /// <summary>
-    /// Base property 67 drives the countdown refresh; the same id must be passed on unregister in
-    /// OnDestroy.
+    /// The country war countdown property drives the countdown refresh; the same id must be
+    /// passed on unregister in OnDestroy.
     /// </summary>
     void Awake() {
         MainPlayer.OnEventWarSummary += OnEventWarSummary;
 		FrequenceSubMessageProcessor.OnEvent_CountryWarEndMsg += OnCountryWarEndMsg;
 
-        MainPlayer.Instance.RegBasePropertyHandler(OnBasePropertyChanged, new int[] { 67 });
+        MainPlayer.Instance.RegBasePropertyHandler(OnBasePropertyChanged, new int[] { (int)PropertyDefine.TYPE.COUNTRY_WAR_CD });
     }
 
     void Start() {
@@ -61,7 +61,7 @@ public class CampBattleStateView : MonoBehaviour {
         MainPlayer.OnEventWarSummary -= OnEventWarSummary;
 		FrequenceSubMessageProcessor.OnEvent_CountryWarEndMsg -= OnCountryWarEndMsg;
 
-        MainPlayer.Instance.UnregBasePropertyHandler(OnBasePropertyChanged, new int[] { 67 });
+        MainPlayer.Instance.UnregBasePropertyHandler(OnBasePropertyChanged, new int[] { (int)PropertyDefine.TYPE.COUNTRY_WAR_CD });
     }
 
     /// <summary>
@@ -84,7 +84,7 @@ public class CampBattleStateView : MonoBehaviour {
 
     private void OnBasePropertyChanged(ClientRole role, int type, object value) {
         switch (type) {
-            case 67:
+            case (int)PropertyDefine.TYPE.COUNTRY_WAR_CD:
                 UpdateCD();
                 break;
             default:

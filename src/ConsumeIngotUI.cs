@@ -58,7 +58,7 @@ public class ConsumeIngotUI : MonoBehaviour {
         pos = AmountBg.transform.localScale;
         pos.x = 350.0f + size.x * AmountLabel.transform.localScale.x;
         AmountBg.transform.localScale = pos;
-        ActivityReference r = Global.activity_mgr.GetReference(45);
+        ActivityReference r = Global.activity_mgr.GetReference((int)ACTIVITY_DATA_ID.ADI_CONSUME_INGOT);
         if (r == null) {
             return;
         }
@@ -139,7 +139,7 @@ public class ConsumeIngotUI : MonoBehaviour {
     }
 
     public static void OpenUI() {
-        WindowControl.ShowWindowWithCheckCoExist(110);
+        WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.ConsumeIngotUI);
     }
 
     void OnEventConsumeIngotAward() {

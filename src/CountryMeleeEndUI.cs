@@ -143,6 +143,6 @@ public class CountryMeleeEndUI : MonoBehaviour, IUIEntry
 
     public static void OpenUI()
     {
-        WindowControl.ShowWindowWithCheckCoExist(166);
+        WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.CountryMeleeEndUI);
     }
 }

@@ -81,6 +81,6 @@ public class CountryMeleeLogUI : MonoBehaviour
 
     public static void OpenUI()
     {
-        WindowControl.ShowWindowWithCheckCoExist(162);
+        WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.CountryMeleeLogUI);
     }
 }

@@ -59,6 +59,6 @@ public class CountryMeleeOccupyUI : MonoBehaviour
 
     public static void OpenUI()
     {
-        WindowControl.ShowWindowWithCheckCoExist(165);
+        WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.CountryMeleeOccupyUI);
     }
 }

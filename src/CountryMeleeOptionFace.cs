@@ -23,14 +23,14 @@ public class CountryMeleeOptionFace : MonoBehaviour
         btnFight.isEnabled = false;
 
         MainPlayer.OnCountryMeleeLogInfo += OnSummary;
-        // Base property 74 refreshes the award button; the same id must be passed on unregister.
-        MainPlayer.Instance.RegBasePropertyHandler(OnAwardCount, new int[] { 74 });
+        // The melee award property refreshes the award button; the same id must be passed on unregister.
+        MainPlayer.Instance.RegBasePropertyHandler(OnAwardCount, new int[] { (int)PropertyDefine.TYPE.COUNTRY_MELEE_AWARD });
     }
 
     void OnDestroy()
     {
         MainPlayer.OnCountryMeleeLogInfo -= OnSummary;
-        MainPlayer.Instance.UnregBasePropertyHandler(OnAwardCount, new int[] { 74 });
+        MainPlayer.Instance.UnregBasePropertyHandler(OnAwardCount, new int[] { (int)PropertyDefine.TYPE.COUNTRY_MELEE_AWARD });
         instance = null;
     }
 
@@ -86,8 +86,8 @@ public class CountryMeleeOptionFace : MonoBehaviour
 
     public void OnAwardCount(ClientRole cr, int type, object oldValue)
     {
-        // Reacts only to the local player's property 74, ignoring other roles.
-        if (MainPlayer.Instance == cr && type == 74)
+        // Reacts only to the local player's melee award property, ignoring other roles.
+        if (MainPlayer.Instance == cr && type == (int)PropertyDefine.TYPE.COUNTRY_MELEE_AWARD)
         {
             btnAward.isEnabled = MainPlayer.Instance.countryMeleeLogInfo.hasCountryMeleeAward;
         }

@@ -130,7 +130,7 @@ public class CountryWarShopUI :MonoBehaviour
 
     public static void OpenUI()
     {
-        WindowControl.ShowWindowWithCheckCoExist(137
+        WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.CountryWarShopUI
             , true
             , true
             , true);

@@ -43,8 +43,8 @@ public class FeteSwordRewardUI : MonoBehaviour, IUIEntry
 
     private static void OpenFeteSwordRewardUI(int act_type)
     {
-        // Window 140 opens with the second flag false, unlike the other windows here.
-        WindowControl.ShowWindowWithCheckCoExist(140, true, false, true);
+        // The reward window opens with the second flag false, unlike the other windows here.
+        WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.FeteSwordRewardUI, true, false, true);
     }
     #endregion
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using GameMessageDefine_SC;
 
 /// <summary>
-/// Dungeon window with four difficulty modes, a shared entry count for activity 56 and paid sweeps.
+/// Dungeon window with four difficulty modes, a shared entry count for the sword pool activity and paid sweeps.
 /// </summary>
 public class FeteSwordUI : MonoBehaviour, IUIEntry
 {
@@ -44,15 +44,14 @@ public class FeteSwordUI : MonoBehaviour, IUIEntry
 
     public static void Initialize()
     {
-        // Activity id 56 is shared with the enter-count checks below; changing it here means
-        // changing it everywhere in this class.
-        ActivityUIOpener.RegOpener(56, OpenFeteSwordUI);
+        // The sword pool activity id is shared with the enter-count checks below.
+        ActivityUIOpener.RegOpener((int)ACTIVITY_DATA_ID.ADI_SWORD_POOL, OpenFeteSwordUI);
     }
 
 
     private static GameObject OpenFeteSwordUI()
     {
-        return WindowControl.ShowWindowWithCheckCoExist(139, true,true,true);
+        return WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.FeteSwordUI, true,true,true);
     }
     #endregion
 
@@ -150,17 +149,17 @@ public class FeteSwordUI : MonoBehaviour, IUIEntry
         Icon1.spriteName = UIManager.GetUISprintname(itemref.IconFile);
         itemref = Global.item_mgr.GetReference(rewardconf.item_id2);
         Icon2.spriteName = UIManager.GetUISprintname(itemref.IconFile);
-        int currententer = MainPlayer.Instance.GetActEnterCount(56);
+        int currententer = MainPlayer.Instance.GetActEnterCount((int)ACTIVITY_DATA_ID.ADI_SWORD_POOL);
         // Refreshes the counter immediately instead of waiting for the next enter-count event.
-        ActiveCountUpdate(56, currententer);
+        ActiveCountUpdate((int)ACTIVITY_DATA_ID.ADI_SWORD_POOL, currententer);
 
         currentMode_ = index;
     }
     void ActiveCountUpdate(int id, int count)
     {
-        if (id != 56)
+        if (id != (int)ACTIVITY_DATA_ID.ADI_SWORD_POOL)
             return;
-        ActivityReference actref = Global.activity_mgr.GetReference(56);
+        ActivityReference actref = Global.activity_mgr.GetReference((int)ACTIVITY_DATA_ID.ADI_SWORD_POOL);
 
         // Shows remaining of free entries, e.g. free 3 with 1 used gives 2 of 3; both Enter and
         // Sweep lock once none remain.

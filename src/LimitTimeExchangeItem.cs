@@ -28,7 +28,7 @@ class LimitTimeExchangeItem : MonoBehaviour, IUIEntry
 
     public static GameObject OpenLimitTimeExchangeItem()
     {
-        return WindowControl.ShowWindowWithCheckCoExist(144, true, true, true);
+        return WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.LimitTimeExchangeItem, true, true, true);
     }
 
     void OnEnable()

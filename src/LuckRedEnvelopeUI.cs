@@ -85,7 +85,7 @@ public class LuckRedEnvelopeUI : MonoBehaviour
 
     void OnEnable()
     {
-        var activity = Global.activity_mgr.GetReference(70);
+        var activity = Global.activity_mgr.GetReference((int)ACTIVITY_DATA_ID.ADI_LUCK_RED_ENVELOPE);
         if (activity != null)
         {
             lblActTime.text = activity.TimeString;

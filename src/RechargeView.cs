@@ -306,7 +306,7 @@ public class RechargeView : MonoBehaviour
 			GamePL.RequestOrderId(0, "");
 		} else {
 			defaultTab = RechargeView.TAB_RECHARGE;
-			WindowControl.ShowWindowWithCheckCoExist(96, true,true,true);
+			WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.RechargeUI, true,true,true);
 		}
 	}
 	
@@ -319,7 +319,7 @@ public class RechargeView : MonoBehaviour
 		}
 			
 		defaultTab = RechargeView.TAB_REWARD;
-		WindowControl.ShowWindowWithCheckCoExist(96, true,true,true);
+		WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.RechargeUI, true,true,true);
 	}
 	
 	void LBPayMyCard() {

@@ -36,7 +36,7 @@ public class ReliveDialog : MonoBehaviour {
 	
 	public static void openReliveDialog(DeadType type)
 	{
-		WindowControl.ShowWindowWithCheckCoExist(30, true,true,true);
+		WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.ReliveDialog, true,true,true);
 		// The instance exists only once the window has been created, so the type is set after
 		// showing it.
 		if(instance_ != null)

@@ -27,7 +27,7 @@ public class ReliveDialogImmediate : MonoBehaviour {
 	
 	public static void OpenUI()
 	{
-		GameObject go = WindowControl.ShowWindowWithCheckCoExist( 168,true,true,true);
+		GameObject go = WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.ReliveDialogImmediate,true,true,true);
 		ReliveDialogImmediate dialog = go.GetComponent<ReliveDialogImmediate>();
 		
 		// Set with no cooldown first, then reset with the melee cooldown when in country melee,

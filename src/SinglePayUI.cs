@@ -111,7 +111,7 @@ public class SinglePayUI : MonoBehaviour
         // The template row itself becomes the first reusable row.
         SingPay_list.Add(SingItem_);
         UpdateRecharges();
-        ActivityReference reference = Global.activity_mgr.GetReference(57);
+        ActivityReference reference = Global.activity_mgr.GetReference((int)ACTIVITY_DATA_ID.ADI_SINGLE_PAY);
         if (reference == null)
             return;
         timeLable_.text = reference.TimeString; 
@@ -127,7 +127,7 @@ public class SinglePayUI : MonoBehaviour
 
     public static GameObject ShowSingleRecharge()
     {
-    	return WindowControl.ShowWindowWithCheckCoExist(143, true,true,true);
+    	return WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.SinglePayUI, true,true,true);
     }
 
     private void UpdateRecharges()

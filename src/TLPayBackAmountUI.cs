@@ -114,7 +114,7 @@ class TLPayBackAmountUI : MonoBehaviour
 
     static public GameObject ShowTLPayBackAmountRecharge()
     {
-        return WindowControl.ShowWindowWithCheckCoExist(170);
+        return WindowControl.ShowWindowWithCheckCoExist((int)WindowControl.Win_ID.TLPayBackAmountUI);
     }
 
     /// <summary>

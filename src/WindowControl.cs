@@ -9,10 +9,7 @@ using UnityEngine;
 public static class WindowControl
 {
     /// <summary>
-    /// The window ids; the numbered ones keep the numbers the panels open them by.
-    /// </summary>
-    /// <summary>
-    /// The window ids; the numbered ones keep the numbers the panels open them by, the others
+    /// The window ids; the numbered ones keep their given numbers, the others
     /// are numbered from 201.
     /// </summary>
     public enum Win_ID
