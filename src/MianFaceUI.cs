@@ -2967,10 +2967,10 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
 
     void OnVipSurplusTime()
     {
-        string tmprtm = GlobalFun.formatTime1((int)MainPlayer.Instance.vipAboutToExpired, 0);
+        string remainTime = GlobalFun.formatTime1((int)MainPlayer.Instance.vipAboutToExpired, 0);
         string title = ErrorCodes.GetText(ErrorCodes.VIP_VERGE_TIME_TITLE);
-        string mgs = string.Format(ErrorCodes.GetText(ErrorCodes.VIP_VERGE_TIME_PROMPT), tmprtm);
-        CommonMsgBoxUI.CreateCommonMsgBox(OnVipExpireOKHandler, title, mgs, ErrorCodes.GetText(ErrorCodes.VIP_IMMEDIATELY_PAY_MONEY), ErrorCodes.GetText(ErrorCodes.VIP_CLOSE), 0, UIWidget.Pivot.Center);
+        string msg = string.Format(ErrorCodes.GetText(ErrorCodes.VIP_VERGE_TIME_PROMPT), remainTime);
+        CommonMsgBoxUI.CreateCommonMsgBox(OnVipExpireOKHandler, title, msg, ErrorCodes.GetText(ErrorCodes.VIP_IMMEDIATELY_PAY_MONEY), ErrorCodes.GetText(ErrorCodes.VIP_CLOSE), 0, UIWidget.Pivot.Center);
     }
 
     void OnVipExpireOKHandler(CommonMsgBoxUI.CommonMsg om)

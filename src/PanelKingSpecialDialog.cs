@@ -161,8 +161,8 @@ public class PanelKingSpecialDialog : MonoBehaviour
                 break;
 
             case KingSpecialEnum.BorderAlert:
-                // When Camp equals 100 nothing is sent, and the dialog still closes.
-                if (MainPlayer.Instance.Camp != 100)
+                // While the player is in the initial camp nothing is sent, and the dialog still closes.
+                if (MainPlayer.Instance.Camp != CampType.BORN)
                 {
                     enterCount = MainPlayer.Instance.GetCountryEnterCount(ActivityEnterNumType.BORDER_ALERT);
                     if (enterCount < MiscCountryConfig.BorderAlertMaxCount)

@@ -118,8 +118,8 @@ public class RoomEscapeUI : MonoBehaviour, IUIEntry
                 if (i < items.Length)
                 {
                     ItemReference itemRef = Global.item_mgr.GetReference(items[i].id);
-                    int num = items[i].count;
-                    awards[i].SetItemInfor(itemRef, num, false);
+                    int count = items[i].count;
+                    awards[i].SetItemInfor(itemRef, count, false);
                 }
                 else
                 {

@@ -151,7 +151,7 @@ public class ServerOpenGiftUI : MonoBehaviour
 
     void OnSelectItems(int selectID)
 	{
-		bool flag = false;
+		bool showEffect = false;
         // If the config is missing or the index is out of range, the method returns before
         // anything changes, leaving the earlier selection and button state in place.
         if (giftConfig == null || giftConfig.Days == null)
@@ -161,38 +161,34 @@ public class ServerOpenGiftUI : MonoBehaviour
         nowSelectDay = selectID + 1;
         OpenServerGiftDayItem it = giftConfig.Days[selectID];
 
-		int num;
-		int ai;
-		int length1;
-		int cellIndex;
-		flag = false;
-		length1 = it.Items.Length;
-		cellIndex = 0;
+		int count;
+		int itemId;
+		int itemCount = it.Items.Length;
+		int cellIndex = 0;
         itemChecks.Clear();
-		for (int index1 = 0; index1 < length1; ++index1)
+		for (int i = 0; i < itemCount; ++i)
 		{
-			ai = it.Items[index1].id;
-			num = it.Items[index1].count;
+			itemId = it.Items[i].id;
+			count = it.Items[i].count;
 			// The effect is shown only when the first configured item is valid; later items do not
 			// affect it.
-			if (index1 == 0 && ai > 0 && num > 0)
+			if (i == 0 && itemId > 0 && count > 0)
 			{
-				flag = true;
+				showEffect = true;
 			}
 			// Entries with a zero id or zero count are skipped and do not use a cell. Items beyond
 			// the number of cells are not shown.
-			if (cellIndex < awardItems.Length && ai > 0 && num > 0)
+			if (cellIndex < awardItems.Length && itemId > 0 && count > 0)
 			{
-				ItemReference ir = Global.item_mgr.GetReference(ai);
+				ItemReference ir = Global.item_mgr.GetReference(itemId);
                 awardItems[cellIndex].gameObject.SetActive(true);
-                awardItems[cellIndex++].SetItemInfor(ir, num, true);
+                awardItems[cellIndex++].SetItemInfor(ir, count, true);
                 //可领的才判定
                 if(nowSelectDay == MainPlayer.Instance.OSGPassDay)
                 {
-                    ItemCheck mItemCheck; 
-                    mItemCheck = new ItemCheck();
-                    mItemCheck.itemRef = ai;
-                    mItemCheck.itemCnt = num;
+                    ItemCheck mItemCheck = new ItemCheck();
+                    mItemCheck.itemRef = itemId;
+                    mItemCheck.itemCnt = count;
                     itemChecks.Add(mItemCheck);
                 }
                 
@@ -200,12 +196,12 @@ public class ServerOpenGiftUI : MonoBehaviour
 		}
 
         int nCellCnt = awardItems.Length;
-		for (int index1 = cellIndex; index1 < nCellCnt; ++index1)
+		for (int i = cellIndex; i < nCellCnt; ++i)
 		{
-            awardItems[index1].gameObject.SetActive(false);
-			awardItems[index1].Clear();
+            awardItems[i].gameObject.SetActive(false);
+			awardItems[i].Clear();
 		}
-		if (flag)
+		if (showEffect)
 		{
 			effectRoot.gameObject.SetActive(true);
 		}

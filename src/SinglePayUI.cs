@@ -56,8 +56,7 @@ public class SinglePayItemUI : MonoBehaviour
         List<ItemCheck> list = new List<ItemCheck>();
         for (int i = 0; i < item_.items.Length; i++)
         {
-            ItemCheck item;
-            item = new ItemCheck();
+            ItemCheck item = new ItemCheck();
             item.itemRef = item_.items[i].id;
             item.itemCnt = item_.items[i].count;
             list.Add(item);
@@ -136,12 +135,12 @@ public class SinglePayUI : MonoBehaviour
         // loop.
         for (int i = 0; i < SingPay_list.Count; ++i)
             SingPay_list[i].active_ = false;
-        SinglePayItem[] array = Global.config.single_pay.items;
-        if (array == null)
+        SinglePayItem[] items = Global.config.single_pay.items;
+        if (items == null)
             return;
 		DraggablePanel_.Reset();
 		int child_index = 0;
-        for (int i = 0; i < array.Length; ++i)
+        for (int i = 0; i < items.Length; ++i)
         {
             // Claimed entries are skipped, so row position and config index differ; i is passed on
             // to keep the config index.
@@ -154,7 +153,7 @@ public class SinglePayUI : MonoBehaviour
                 item.transform.localScale = SingItem_.transform.localScale;
                 SingPay_list.Add(item);
             }
-			SingPay_list[child_index].UpdatePayData(array[i], MainPlayer.Instance.IsCanGetAward(i), i);
+			SingPay_list[child_index].UpdatePayData(items[i], MainPlayer.Instance.IsCanGetAward(i), i);
 			SingPay_list[child_index].active_ = true;
 			child_index++;
         }
