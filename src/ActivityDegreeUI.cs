@@ -209,7 +209,6 @@ public class ActivityDegreeUI : MonoBehaviour
         int length = options.Length;
         int times;
         int timesMax;
-        int i = 0;
 
         string _name;
         int[] datas = MainPlayer.Instance.GetActiveDataByType(curActveDegreeType);

@@ -27,10 +27,8 @@ class LimitTimeExchangeItemListItem : MonoBehaviour
         }
 
         int source_item_id = config.source_item_id;
-        int source_item_count = config.source_item_count;
 
         int dest_item_id = config.dest_item_id;
-        int dest_item_count = config.dest_item_count;
         // Kept separately because the exchange message is keyed by the destination item id, not
         // the source.
         this.dest_item_id = dest_item_id;

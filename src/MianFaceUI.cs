@@ -1523,7 +1523,6 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
                  else if (ret < 0)
                  {
                      strScore = ErrorCodes.GetText(ErrorCodes.COMMON_MONTHCARDSCORE_SUB) + ret;
-                     ret = ret * -1;
                  }
                  if (strScore != null)
                  {
