@@ -133,11 +133,10 @@ public class CountryMeleeEndUI : MonoBehaviour, IUIEntry
             texWinWei.mainTexture = res as Texture;
             texWinWu.mainTexture = res as Texture;
 
-            // winCamp 0, 1 and 2 select the Shu, Wei and Wu texture; any other value hides all
-            // three.
-            texWinShu.gameObject.SetActive(0 == endInfo.winCamp);
-            texWinWei.gameObject.SetActive(1 == endInfo.winCamp);
-            texWinWu.gameObject.SetActive(2 == endInfo.winCamp);
+            // The winning camp selects the Shu, Wei or Wu texture; any other value hides all three.
+            texWinShu.gameObject.SetActive(CampType.CAMP_TYPE_SHU == endInfo.winCamp);
+            texWinWei.gameObject.SetActive(CampType.CAMP_TYPE_WEI == endInfo.winCamp);
+            texWinWu.gameObject.SetActive(CampType.CAMP_TYPE_WU == endInfo.winCamp);
         }
     }
 
