@@ -1,6 +1,5 @@
 /// <summary>
-/// The activity ids, the one table that ActivityType and ActivityDefine name too. The numbered
-/// activities keep the numbers the panels use (45, 56, 57, 70).
+/// The activity ids, the one table that ActivityType and ActivityDefine name too.
 /// </summary>
 public enum ACTIVITY_DATA_ID
 {
