@@ -26,7 +26,7 @@ public class CountryWarLogInfo
     public WarResult warResult;
     public bool hasCountryWarAward;
 
-    private float cdEnd;
+    private double cdEnd;
 
     /// <summary>
     /// The seconds left of the state, counting down from the server's word.
@@ -35,7 +35,7 @@ public class CountryWarLogInfo
     {
         get
         {
-            float left = cdEnd - UnityEngine.Time.realtimeSinceStartup;
+            double left = cdEnd - UnityEngine.Time.realtimeSinceStartup;
             return left > 0 ? (uint)System.Math.Ceiling(left) : 0;
         }
         set { cdEnd = UnityEngine.Time.realtimeSinceStartup + value; }
