@@ -38,7 +38,7 @@ public class CountryWarLogInfo
             double left = cdEnd - UnityEngine.Time.realtimeSinceStartup;
             return left > 0 ? (uint)System.Math.Ceiling(left) : 0;
         }
-        set { cdEnd = UnityEngine.Time.realtimeSinceStartup + value; }
+        set { cdEnd = (double)UnityEngine.Time.realtimeSinceStartup + value; }
     }
 
     /// <summary>
