@@ -66,18 +66,7 @@ public class ActivityReference : PropDefine
         {
             begin = new DateTime(now.Year, BeginMonth, BeginDay, BeginHour, BeginMinute, 0);
             end = new DateTime(now.Year, EndMonth, EndDay, EndHour, EndMinute, 0);
-            // A window that ends in an earlier month crosses the new year.
-            if (end < begin)
-            {
-                if (now < end)
-                {
-                    begin = begin.AddYears(-1);
-                }
-                else
-                {
-                    end = end.AddYears(1);
-                }
-            }
+            AcrossNewYear(ref begin, ref end, now);
             return;
         }
         begin = now.Date.AddHours(BeginHour).AddMinutes(BeginMinute);
@@ -85,6 +74,25 @@ public class ActivityReference : PropDefine
         if (end <= begin)
         {
             end = end.AddDays(1);
+        }
+    }
+
+    /// <summary>
+    /// A window dated in now's year whose end comes before its begin crosses the new year: it
+    /// began last year if it has not ended by now, otherwise it ends next year.
+    /// </summary>
+    public static void AcrossNewYear(ref DateTime begin, ref DateTime end, DateTime now)
+    {
+        if (end < begin)
+        {
+            if (now < end)
+            {
+                begin = begin.AddYears(-1);
+            }
+            else
+            {
+                end = end.AddYears(1);
+            }
         }
     }
 

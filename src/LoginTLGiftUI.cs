@@ -45,20 +45,11 @@ public class LoginTLGiftUI : MonoBehaviour
         try
         {
             // Both dates start in the server's current year; a window whose end month precedes its
-            // begin month crosses the new year, so it began last year if it hasn't ended this year.
+            // begin month crosses the new year. The end day counts whole, so the window has ended
+            // only a day after its end date.
             start = new DateTime(XYTime.ServerTime.Year, act.BeginMonth, act.BeginDay, 0, 0, 0);
             end = new DateTime(XYTime.ServerTime.Year, act.EndMonth, act.EndDay, 0, 0, 0);
-            if (end < start)
-            {
-                if (XYTime.ServerTime < end.AddDays(1))
-                {
-                    start = start.AddYears(-1);
-                }
-                else
-                {
-                    end = end.AddYears(1);
-                }
-            }
+            ActivityReference.AcrossNewYear(ref start, ref end, XYTime.ServerTime.AddDays(-1));
             if (end >= start)
             {
                 // Inclusive day count, e.g. 1 Mar to 7 Mar gives 7 cells.
